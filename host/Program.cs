@@ -25,12 +25,18 @@ public static class Program
 		Stopwatch clock = Stopwatch.StartNew();
 		double last = 0, waitUntil = 0;
 		bool started = false;
+		string level = "";
 		while (true)
 		{
 			Thread.Sleep(20);
 			double now = clock.Elapsed.TotalSeconds;
 			table.Frame((float)(now - last));
 			last = now;
+			if (UnityEngine.Application.loadedLevelName != level)
+			{
+				level = UnityEngine.Application.loadedLevelName;
+				Console.WriteLine("-- " + level + (level == "Lobby" ? ", balance " + table.Network.DRealChips : ""));
+			}
 			foreach (string label in table.ChangedLabels())
 				Console.WriteLine(label);
 			string command;
