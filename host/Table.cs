@@ -116,9 +116,14 @@ public class Table
 		return true;
 	}
 
-	// What a bet spot does when clicked: hands its collider and its limits to the game.
+	// What a bet spot does when clicked: while bets are taken, hands its collider and its limits to the game.
 	private void Bet(int type, string pos, int maxBet)
 	{
+		GameManager game = Game;
+		if (game == null)
+			throw new InvalidOperationException("no game on screen");
+		if (game.BIsWheelRotating() || !(bool)game.GetType().GetProperty("BetAcceptFlag").GetValue(game))
+			return;
 		string spotName = "Spot" + type + "_" + pos;
 		GameObject spot = GameObject.Find(spotName);
 		if (spot == null)
@@ -128,7 +133,7 @@ public class Table
 			spot.transform.parent = GameObject.Find("BetRegion").transform;
 		}
 		Collider spotCollider = spot.GetComponent<Collider>();
-		Game.AddSFSBetObject(type, pos, spot.transform.position, ref spotCollider, 2, maxBet);
+		game.AddSFSBetObject(type, pos, spot.transform.position, ref spotCollider, 2, maxBet);
 	}
 
 	private void Call(string method, params object[] args)
@@ -136,6 +141,14 @@ public class Table
 		GameManager game = Game;
 		if (game == null)
 			throw new InvalidOperationException("no game on screen");
-		game.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance).Invoke(game, args);
+		// As in the engine, an error in a click handler is logged and the game goes on.
+		try
+		{
+			game.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance).Invoke(game, args);
+		}
+		catch (TargetInvocationException e)
+		{
+			Engine.Report(e.InnerException);
+		}
 	}
 }

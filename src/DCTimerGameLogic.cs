@@ -532,7 +532,7 @@ public class DCTimerGameLogic : DCGameManager
 					ButtonHistory.interactable = true;
 					ispaused = false;
 					bIsRebet = false;
-					bIsInitbet = false;
+					bIsInitbet = totalBet == 0;
 					if (isRefreshChips) 
 					{
 						stopBlinkRefresh ();
@@ -804,7 +804,7 @@ public class DCTimerGameLogic : DCGameManager
 						{
 							bIsRebet = false;
 						}
-						else if(totalBet > 0)
+						if(totalBet > 0)
 						{
 							bIsInitbet = false;	
 						}

@@ -476,7 +476,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                     ButtonRules.interactable = true;
                     ispaused = false;
                     bIsRebet = false;
-                    bIsInitbet = false;
+                    bIsInitbet = totalBet == 0;
                     if (isRefreshChips) { stopBlinkRefresh(); }
 
                 }}
@@ -797,8 +797,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                         {
                             if (bIsRebet)
                                 bIsRebet = false;
-                            else
-                                if (totalBet > 0)
+                            if (totalBet > 0)
                                 bIsInitbet = false;
                             if (totalBet > 0)
                             {

@@ -542,7 +542,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 					ButtonRules.interactable=true;
 					ispaused = false;
 					bIsRebet = false;
-					bIsInitbet = false;
+					bIsInitbet = totalBet == 0;
 					if(isRefreshChips){
 						stopBlinkRefresh();
 					}
@@ -821,7 +821,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 				try {
 					if (bIsRebet || bIsInitbet) {
 						if (bIsRebet) {bIsRebet = false;}
-						else if (totalBet > 0) {bIsInitbet = false;}
+						if (totalBet > 0) {bIsInitbet = false;}
 						if (totalBet > 0) {
 							SendBetDetails ();
 						} else {

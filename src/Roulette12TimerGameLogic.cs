@@ -467,7 +467,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 					ButtonRules.interactable = true;
 					ispaused = false;
 					bIsRebet = false;
-					bIsInitbet = false;
+					bIsInitbet = totalBet == 0;
 					if(isRefreshChips)
 					{
 						stopBlinkRefresh();
@@ -729,7 +729,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 						{
 							bIsRebet = false;
 						}
-						else if(totalBet > 0)
+						if(totalBet > 0)
 						{
 							bIsInitbet = false;
 						}
@@ -2078,7 +2078,7 @@ public void LevelSelect()
 		payoutforstreet.text = "" + WheelGamesPayoutDetails.getStreetBet() *temp;
 		payoutforcorner.text = "" + WheelGamesPayoutDetails.getCarnorBet() *temp;
 		payoutforevenodd.text = "" + WheelGamesPayoutDetails.getEvenoddBet() *temp;
-		payoutforsix.text = "" + WheelGamesPayoutDetails.getDozenBet() *temp;
+		payoutforsix.text = "" + WheelGamesPayoutDetails.getSixBet() *temp;
   }
 
 

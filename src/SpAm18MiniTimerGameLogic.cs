@@ -500,7 +500,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                         ButtonRules.interactable = true;
                         ispaused = false;
                         bIsRebet = false;
-                        bIsInitbet = false;
+                        bIsInitbet = totalBet == 0;
                         if (isRefreshChips)
                         {
                             stopBlinkRefresh();
@@ -854,14 +854,11 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                         {
                             bIsRebet = false;
                         }
-                        else
+                        // bIsInitbet is only consumed when there is a real stake, so a round
+                        // with no bet keeps sending from the table next time.
+                        if (totalBet > 0)
                         {
-                            // bIsInitbet is only consumed when there is a real stake, so a round
-                            // with no bet keeps sending from the table next time.
-                            if (totalBet > 0)
-                            {
-                                bIsInitbet = false;
-                            }
+                            bIsInitbet = false;
                         }
 
                         if (totalBet > 0)

@@ -486,7 +486,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
 
                     ispaused = false;
                     bIsRebet = false;
-                    bIsInitbet = false;
+                    bIsInitbet = totalBet == 0;
 					if (isRefreshChips) {
 						stopBlinkRefresh ();
 					}
@@ -775,7 +775,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                         {
                             bIsRebet = false;
                         }
-                        else if (totalBet > 0)
+                        if (totalBet > 0)
                         {
                             bIsInitbet = false;
                         }

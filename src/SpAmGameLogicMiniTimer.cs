@@ -407,7 +407,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
                     ButtonRules.interactable = true;
                     ispaused = false;
                     bIsRebet = false;
-                    bIsInitbet = false;
+                    bIsInitbet = totalBet == 0;
                     if (isRefreshChips)
                     {
                         stopBlinkRefresh();
@@ -699,7 +699,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
                         {
                             bIsRebet = false;
                         }
-                        else if (totalBet > 0)
+                        if (totalBet > 0)
                         {
                             bIsInitbet = false;
                         }

@@ -481,7 +481,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 					ButtonRules.interactable = true;
 					ispaused = false;
 					bIsRebet = false;
-					bIsInitbet = false;
+					bIsInitbet = totalBet == 0;
 
 					if (isRefreshChips)
 					{
@@ -784,7 +784,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 						{
 							bIsRebet = false;
 						}
-						else if (totalBet > 0)
+						if (totalBet > 0)
 						{
 							bIsInitbet = false;
 						}

@@ -182,6 +182,8 @@ public class DoubleChanceTests
 			Assert.Equal(1, p.Sent("sitidle"));
 			Assert.Equal(1, p.Sent("sitactive"));
 			Assert.Equal(20, p.Table.Network.timeValue);
+			p.Do("chip 10");
+			p.Do("bet 1 47");
 			GameManager before = p.Game;
 			PlayRound(p);
 			p.At(62);
@@ -189,9 +191,31 @@ public class DoubleChanceTests
 			p.Do("resume");
 			p.Frames(3);
 			Assert.Equal(2, p.Sent("sitactive"));
+			Assert.Equal(1, p.Table.Server.LastMD(Scene).GetSFSArray("MDOS").Size());
 			Assert.NotSame(before, p.Game);
 			Assert.Equal(Scene, Application.loadedLevelName);
 			Assert.Equal(0, p.Table.Network.timeValue);
+		}
+	}
+
+	[Fact]
+	public void BetsPausedInTheirRoundGoOutOnce()
+	{
+		using (Play p = new Play(Scene))
+		{
+			p.At(5);
+			p.Do("chip 10");
+			p.Do("bet 1 47");
+			p.Do("pause");
+			p.Do("resume");
+			PlayRound(p);
+			EndRound(p);
+			double balance = p.Table.Server.Balance("player1");
+			p.At(5);
+			p.At(54);
+			p.Frames(2);
+			Assert.Equal(0, p.Table.Server.LastMD(Scene).GetSFSArray("MDOS").Size());
+			Assert.Equal(balance, p.Table.Server.Balance("player1"));
 		}
 	}
 

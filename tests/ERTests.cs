@@ -1,4 +1,3 @@
-using System;
 using Sfs2X.Entities.Data;
 using UnityEngine;
 using UnityEngine.UI;
@@ -24,14 +23,6 @@ public class ERTests
 		p.At(end - 1);
 		p.At(end);
 		p.At(end + 1);
-	}
-
-	static bool Active(string name)
-	{
-		foreach (GameObject g in Engine.Objects)
-			if (g.name == name)
-				return g.activeInHierarchy;
-		throw new ArgumentException(name);
 	}
 
 	[Theory, InlineData(T), InlineData(M)]
@@ -102,8 +93,9 @@ public class ERTests
 			Assert.Equal("10", p.Label("totalBetLabel"));
 			p.Do("clear");
 			Assert.Equal("10000.00", p.Label("balanceLabel"));
-			Assert.False(Active("clearButton"));
+			Assert.False(p.Shown("clearButton"));
 			p.Do("bet 2 40");
+			Assert.Equal("9990.00", p.Label("balanceLabel"));
 			p.Do("key C");
 			Assert.Equal("10000.00", p.Label("balanceLabel"));
 			Assert.Equal("", p.Label("totalBetLabel"));
@@ -126,7 +118,7 @@ public class ERTests
 			Assert.Equal("9960.00", p.Label("balanceLabel"));
 
 			Round(p, scene);
-			Assert.True(Active("rebetButton"));
+			Assert.True(p.Shown("rebetButton"));
 			double balance = p.Table.Server.Balance("player1");
 			p.At(3);
 			p.Do("rebet");
@@ -155,6 +147,7 @@ public class ERTests
 			Assert.Equal(0, p.Sent("MD"));
 			p.At(SendAt(scene));
 			Assert.Equal(1, p.Sent("MD"));
+			Assert.Equal(37, p.Table.Server.LastMD(scene).GetSFSArray("MDOS").Size());
 			p.Frames(2);
 			Assert.True(p.Field<bool>("bIsWheelRotating"));
 			Assert.Equal(BetEnd(scene), p.Table.Network.timeValue);
@@ -184,7 +177,7 @@ public class ERTests
 	}
 
 	[Theory, InlineData(T), InlineData(M)]
-	public void HistoryAndRules(string scene)
+	public void History(string scene)
 	{
 		using (var p = new Play(scene))
 		{
@@ -193,6 +186,16 @@ public class ERTests
 			Assert.True(p.Shown("HistoryWindow"));
 			p.Do("hidehistory");
 			Assert.False(p.Shown("HistoryWindow"));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Theory, InlineData(T), InlineData(M)]
+	public void Rules(string scene)
+	{
+		using (var p = new Play(scene))
+		{
+			p.At(5);
 			p.Do("rules");
 			Assert.True(p.Shown("m_gRulesWindow"));
 			Assert.Equal("350", p.Label("payoutforstraight"));
@@ -224,25 +227,49 @@ public class ERTests
 		}
 	}
 
+	// A top-up that comes while the wheel turns is not offered on the button: its balance is taken when the wheel stops.
+	[Theory, InlineData(T), InlineData(M)]
+	public void TopUpDuringSpinLandsAtWheelStop(string scene)
+	{
+		using (var p = new Play(scene))
+		{
+			p.At(SendAt(scene));
+			p.Frames(2);
+			p.Do("topup 100");
+			Assert.False(p.Shown("RefreshButton"));
+			Assert.Equal("10000.00", p.Label("balanceLabel"));
+			p.Seconds(9);
+			Assert.Equal("10100.00", p.Label("balanceLabel"));
+			Assert.False(p.Shown("RefreshButton"));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
 	[Theory, InlineData(T), InlineData(M)]
 	public void PauseAndResume(string scene)
 	{
 		using (var p = new Play(scene))
 		{
 			p.At(5);
+			p.Do("chip 10");
+			p.Do("bet 1 5");
 			p.Do("pause");
 			Assert.Equal(1, p.Sent("sitidle"));
 			p.Do("resume");
 			Assert.Equal(1, p.Sent("sitactive"));
+			Assert.True(p.Shown("clearButton"));
 
+			// paused during the spin: the room is left, and on resume rejoined and the scene reloaded
 			p.At(SendAt(scene));
 			p.Frames(2);
+			Assert.Equal(1, p.Table.Server.LastMD(scene).GetSFSArray("MDOS").Size());
 			GameManager before = p.Game;
 			p.Do("pause");
 			Assert.Equal(2, p.Sent("sitidle"));
 			p.Do("resume");
 			p.Frames(3);
 			Assert.Equal(2, p.Sent("sitactive"));
+			Assert.NotNull(p.Game);
 			Assert.NotSame(before, p.Game);
 			Assert.Equal(scene, Application.loadedLevelName);
 			Assert.Empty(Engine.Errors);
@@ -255,12 +282,13 @@ public class ERTests
 		using (var p = new Play(scene))
 		{
 			p.At(5);
-			p.Table.Server.TopUp("player1", 0);
+			p.Table.Network.DRealChips = 0;
 			p.Do("lobby");
+			Assert.Null(p.Table.Network.SfxServer.LastJoinedRoom);
 			p.Frames(2);
 			Assert.Equal(1, p.Sent("getchips"));
 			Assert.Equal("Lobby", Application.loadedLevelName);
-			Assert.Null(p.Table.Server.LastMD(scene));
+			Assert.Equal(10000, p.Table.Network.DRealChips);
 			Assert.Empty(Engine.Errors);
 		}
 	}

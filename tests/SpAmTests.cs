@@ -149,11 +149,18 @@ public class SpAmTests
 		}
 	}
 
+	// The server draws "00" (37) every time.
+	class DoubleZero : System.Random
+	{
+		public override int Next(int maxValue) { return 37; }
+	}
+
 	[Theory, InlineData(T), InlineData(M)]
 	public void FullRound(string scene)
 	{
 		using (var p = new Play(scene))
 		{
+			p.Table.Server.Random = new DoubleZero();
 			p.At(5);
 			p.Do("chip 2");
 			for (int n = 0; n <= 37; n++)
@@ -163,18 +170,18 @@ public class SpAmTests
 			Assert.Equal(0, p.Sent("MD"));
 			p.At(SendAt(scene));
 			Assert.Equal(1, p.Sent("MD"));
+			Assert.Equal(38, p.Table.Server.LastMD(scene).GetSFSArray("MDOS").Size());
 			p.Frames(2);
 			Assert.True(p.Field<bool>("bIsWheelRotating"));
 			Assert.Equal(BetEnd(scene), p.Table.Network.timeValue);
 			p.Seconds(9);
 			Assert.False(p.Field<bool>("bIsWheelRotating"));
-			int n37 = p.Field<BaseRotation>("innerWheel").result;
-			string result = n37 == 37 ? "00" : "" + n37;
-			Assert.Equal(result, p.Label("resultLabel"));
+			Assert.Equal(37, p.Field<BaseRotation>("innerWheel").result);
+			Assert.Equal("00", p.Label("resultLabel"));
 			Assert.Equal("72", p.Label("winLabel"));
 			Assert.Equal("9996.00", p.Label("balanceLabel"));
 			Assert.Equal(9996, p.Table.Server.Balance("player1"));
-			Assert.Equal("\n" + result, p.Label("m_lBallPosLabel"));
+			Assert.Equal("\n00", p.Label("m_lBallPosLabel"));
 			Assert.Equal("\n76", p.Label("m_lPlayLabel"));
 			Assert.Equal("\n72", p.Label("m_lWonLabel"));
 			Assert.Equal("\n" + p.Label("hid"), p.Label("m_lHandIDLabel"));
@@ -183,7 +190,7 @@ public class SpAmTests
 			Assert.Equal("Time Left: " + BetEnd(scene), p.Label("TimerLabel"));
 			Assert.False(p.Table.Network.totflag);
 			p.At(BetEnd(scene) - 5);
-			Assert.Equal(" " + result, p.Label("previousResultsLabel"));
+			Assert.Equal(" 00", p.Label("previousResultsLabel"));
 			Assert.Equal("", p.Label("resultLabel"));
 			Assert.Equal(1, p.Sent("MD"));
 			Assert.Empty(Engine.Errors);
@@ -253,8 +260,12 @@ public class SpAmTests
 			Assert.Equal(1, p.Sent("sitactive"));
 			p.At(6);
 			Assert.Equal("Time Left: " + (BetEnd(scene) - 6), p.Label("TimerLabel"));
+			// a bet placed after coming back still goes out with the round
+			p.Do("chip 10");
+			p.Do("bet 1 37");
 
 			p.At(SendAt(scene));
+			Assert.Equal(1, p.Table.Server.LastMD(scene).GetSFSArray("MDOS").Size());
 			p.Frames(2);
 			GameManager before = p.Game;
 			p.Do("pause");
@@ -266,6 +277,30 @@ public class SpAmTests
 			Assert.NotSame(before, p.Game);
 			Assert.Equal(scene, Application.loadedLevelName);
 			Assert.Equal(scene, p.Table.Network.SfxServer.LastJoinedRoom.Name);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	// Bets placed before a pause go out with their round, and only with it: a round where the
+	// rebet is not taken sends nothing.
+	[Theory, InlineData(T), InlineData(M)]
+	public void PausedRoundBetsGoOutOnce(string scene)
+	{
+		using (var p = new Play(scene))
+		{
+			p.At(5);
+			p.Do("chip 10");
+			p.Do("bet 1 37");
+			p.Do("pause");
+			p.Do("resume");
+			Round(p, scene);
+			Assert.Equal(1, p.Table.Server.LastMD(scene).GetSFSArray("MDOS").Size());
+			double balance = p.Table.Server.Balance("player1");
+			p.At(5);
+			p.At(SendAt(scene));
+			p.Frames(2);
+			Assert.Equal(0, p.Table.Server.LastMD(scene).GetSFSArray("MDOS").Size());
+			Assert.Equal(balance, p.Table.Server.Balance("player1"));
 			Assert.Empty(Engine.Errors);
 		}
 	}

@@ -133,7 +133,7 @@ namespace UnityEngine
             return null;
         }
 
-        internal static void Report(Exception ex)
+        public static void Report(Exception ex)
         {
             if (quiet) return;
             Errors.Add(ex);
