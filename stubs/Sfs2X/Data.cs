@@ -8,36 +8,27 @@ namespace Sfs2X.Entities.Data
         void PutInt(string key, int value);
         void PutDouble(string key, double value);
         void PutUtfString(string key, string value);
-        void PutBool(string key, bool value);
         void PutSFSObject(string key, ISFSObject value);
         void PutSFSArray(string key, ISFSArray value);
         int GetInt(string key);
         double GetDouble(string key);
         string GetUtfString(string key);
-        bool GetBool(string key);
         ISFSObject GetSFSObject(string key);
         ISFSArray GetSFSArray(string key);
         bool ContainsKey(string key);
-        string[] GetKeys();
         int Size();
     }
 
     public interface ISFSArray
     {
         int Size();
-        void AddInt(int value);
-        void AddDouble(double value);
-        void AddUtfString(string value);
         void AddSFSObject(ISFSObject value);
-        int GetInt(int index);
-        double GetDouble(int index);
-        string GetUtfString(int index);
         ISFSObject GetSFSObject(int index);
         void RemoveElementAt(int index);
     }
 
     // The type a value was stored with.
-    internal enum Kind { Int, Double, UtfString, Bool, SFSObject, SFSArray }
+    internal enum Kind { Int, Double, UtfString, SFSObject, SFSArray }
 
     internal struct Slot
     {
@@ -66,26 +57,22 @@ namespace Sfs2X.Entities.Data
     {
         private readonly Dictionary<string, Slot> values = new Dictionary<string, Slot>();
 
-        public static SFSObject NewInstance() { return new SFSObject(); }
 
         // Put replaces whatever the key held before, whatever its type.
         public void PutInt(string key, int value) { values[key] = new Slot(Kind.Int, value); }
         public void PutDouble(string key, double value) { values[key] = new Slot(Kind.Double, value); }
         public void PutUtfString(string key, string value) { values[key] = new Slot(Kind.UtfString, value); }
-        public void PutBool(string key, bool value) { values[key] = new Slot(Kind.Bool, value); }
         public void PutSFSObject(string key, ISFSObject value) { values[key] = new Slot(Kind.SFSObject, value); }
         public void PutSFSArray(string key, ISFSArray value) { values[key] = new Slot(Kind.SFSArray, value); }
 
         // Number and bool reads throw when the key is missing; text, object and array reads give null.
         public int GetInt(string key) { return (int)Required(key, Kind.Int); }
         public double GetDouble(string key) { return (double)Required(key, Kind.Double); }
-        public bool GetBool(string key) { return (bool)Required(key, Kind.Bool); }
         public string GetUtfString(string key) { return (string)Optional(key, Kind.UtfString); }
         public ISFSObject GetSFSObject(string key) { return (ISFSObject)Optional(key, Kind.SFSObject); }
         public ISFSArray GetSFSArray(string key) { return (ISFSArray)Optional(key, Kind.SFSArray); }
 
         public bool ContainsKey(string key) { return values.ContainsKey(key); }
-        public string[] GetKeys() { return new List<string>(values.Keys).ToArray(); }
         public int Size() { return values.Count; }
 
         internal SFSObject DeepCopy()
@@ -115,19 +102,12 @@ namespace Sfs2X.Entities.Data
     {
         private readonly List<Slot> items = new List<Slot>();
 
-        public static SFSArray NewInstance() { return new SFSArray(); }
 
         public int Size() { return items.Count; }
 
-        public void AddInt(int value) { items.Add(new Slot(Kind.Int, value)); }
-        public void AddDouble(double value) { items.Add(new Slot(Kind.Double, value)); }
-        public void AddUtfString(string value) { items.Add(new Slot(Kind.UtfString, value)); }
         public void AddSFSObject(ISFSObject value) { items.Add(new Slot(Kind.SFSObject, value)); }
 
         // An index out of range throws; a value stored with another type throws.
-        public int GetInt(int index) { return (int)At(index, Kind.Int); }
-        public double GetDouble(int index) { return (double)At(index, Kind.Double); }
-        public string GetUtfString(int index) { return (string)At(index, Kind.UtfString); }
 
         // Gives the stored instance itself, so changes made through it stay in the array.
         public ISFSObject GetSFSObject(int index) { return (ISFSObject)At(index, Kind.SFSObject); }

@@ -36,14 +36,6 @@ namespace UnityEngine
         /// <summary>Where caught exceptions are written (one line each); null for silence.</summary>
         public static TextWriter ErrorLog = Console.Error;
 
-        /// <summary>If set, caught exceptions are thrown again out of the engine call.</summary>
-        public static bool RethrowErrors;
-
-        /// <summary>Set by Application.Quit().</summary>
-        public static bool QuitRequested { get; internal set; }
-
-        /// <summary>Number of frames run since the last Reset.</summary>
-        public static int FrameCount { get { return frame; } }
 
         /// <summary>The live GameObjects in the scene (children included, inactive ones too), oldest first.</summary>
         public static IReadOnlyList<GameObject> Objects { get { return scene.ToArray(); } }
@@ -138,7 +130,6 @@ namespace UnityEngine
             if (quiet) return;
             Errors.Add(ex);
             if (ErrorLog != null) ErrorLog.WriteLine("[engine] " + ex.GetType().Name + ": " + ex.Message + FirstFrame(ex));
-            if (RethrowErrors) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex).Throw();
         }
 
         private static string FirstFrame(Exception ex)
@@ -408,7 +399,6 @@ namespace UnityEngine
             pendingName = null;
             Application.loadedLevelName = "";
             Application.loadedLevel = -1;
-            QuitRequested = false;
             Errors.Clear();
         }
     }

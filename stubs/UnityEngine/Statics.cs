@@ -56,6 +56,5 @@ namespace UnityEngine
         public static void LoadLevel(int index) { Engine.RequestLoad(index); }
         public static void LoadLevel(string name) { Engine.RequestLoad(name); }
 
-        public static void Quit() { Engine.QuitRequested = true; }
     }
 }
