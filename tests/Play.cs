@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
 using UnityEngine;
@@ -13,10 +14,25 @@ using Xunit;
 /// </summary>
 public class Play : IDisposable
 {
+	// Per scene: the second the bets go out and the second betting ends.
+	private static readonly Dictionary<string, int[]> Clock = new Dictionary<string, int[]>
+	{
+		{ "DoubleChanceTimer", new[] { 54, 60 } },
+		{ "ERouletteTimer", new[] { 43, 50 } },
+		{ "ERouletteMiniTimer", new[] { 37, 40 } },
+		{ "SpecialAmRouletteTimer", new[] { 54, 60 } },
+		{ "SpecialAmRouletteMiniTimer", new[] { 37, 40 } },
+		{ "SpecialAmRoulette18Timer", new[] { 54, 60 } },
+		{ "SpecialAmRoulette18MiniTimer", new[] { 33, 40 } },
+		{ "SpecialRoulette12Timer", new[] { 27, 30 } },
+	};
+
 	public readonly Table Table;
+	public readonly string Scene;
 
 	public Play(string scene)
 	{
+		Scene = scene;
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		NetworkManager.st.Reset();
 		Table = new Table(scene);
@@ -27,6 +43,42 @@ public class Play : IDisposable
 	public GameManager Game
 	{
 		get { return Table.Game; }
+	}
+
+	public int SendAt
+	{
+		get { return Clock[Scene][0]; }
+	}
+
+	public int BetEnd
+	{
+		get { return Clock[Scene][1]; }
+	}
+
+	// The last second of the round, from the round end that the scene's clock setter uses.
+	public int RoundEnd
+	{
+		get
+		{
+			NetworkManager n = Table.Network;
+			return BetEnd == 60 ? n.Amtimervalue : BetEnd == 50 ? n.Lucky36timervalue : BetEnd == 40 ? n.Rouletteminitimervalue : n.Specialroulette12value;
+		}
+	}
+
+	/// <summary>Bets go out, "MR" comes back and the wheels stop on the result.</summary>
+	public void Spin()
+	{
+		At(SendAt);
+		Frames(2);
+		Seconds(12);
+	}
+
+	/// <summary>The round's last seconds; the clock wraps to 0.</summary>
+	public void EndRound()
+	{
+		At(RoundEnd - 1);
+		At(RoundEnd);
+		At(RoundEnd + 1);
 	}
 
 	public void Frames(int n)

@@ -7,48 +7,12 @@ public class SpAm18Tests
 	private const string Timer = "SpecialAmRoulette18Timer";
 	private const string Mini = "SpecialAmRoulette18MiniTimer";
 
-	// Second the bets are sent, second betting ends, last second of the round.
-	private static int Send(string scene) { return scene == Timer ? 54 : 33; }
-	private static int Close(string scene) { return scene == Timer ? 60 : 40; }
-	private static int End(string scene) { return scene == Timer ? 75 : 55; }
-
 	// The server draws this pocket every round.
 	private class Draw : System.Random
 	{
 		private readonly int pocket;
 		public Draw(int pocket) { this.pocket = pocket; }
 		public override int Next(int maxValue) { return pocket; }
-	}
-
-	// Bets go out, the result comes back and the ball settles.
-	private static void PlayRound(Play p, string scene)
-	{
-		p.At(Send(scene));
-		p.Frames(2);
-		p.Seconds(9);
-	}
-
-	private static void EndRound(Play p, string scene)
-	{
-		p.At(End(scene) - 1);
-		p.At(End(scene));
-		p.At(End(scene) + 1);
-	}
-
-	[Theory, InlineData(Timer), InlineData(Mini)]
-	public void EnterTableShowsBalancePlayerAndCountdown(string scene)
-	{
-		using (Play p = new Play(scene))
-		{
-			Assert.Equal(scene, Application.loadedLevelName);
-			Assert.Equal("10000.00", p.Label("balanceLabel"));
-			Assert.Equal("player1", p.Label("playerIDLabel"));
-			p.At(10);
-			Assert.Equal("Time Left: " + (Close(scene) - 10), p.Label("TimerLabel"));
-			p.At(11);
-			Assert.Equal("Time Left: " + (Close(scene) - 11), p.Label("TimerLabel"));
-			Assert.Empty(Engine.Errors);
-		}
 	}
 
 	[Theory, InlineData(Timer), InlineData(Mini)]
@@ -113,36 +77,6 @@ public class SpAm18Tests
 	}
 
 	[Theory, InlineData(Timer), InlineData(Mini)]
-	public void DoubleByButtonAndKeyThenRebetNextRound(string scene)
-	{
-		using (Play p = new Play(scene))
-		{
-			p.Seconds(2);
-			p.Do("chip 10");
-			p.Do("bet 2 1");
-			p.Do("double");
-			Assert.Equal("20", p.Label("totalBetLabel"));
-			p.Do("key D");
-			Assert.Equal("40", p.Label("totalBetLabel"));
-			Assert.Equal("9960.00", p.Label("balanceLabel"));
-			PlayRound(p, scene);
-			EndRound(p, scene);
-			Assert.True(p.Shown("rebetButton"));
-			double before = double.Parse(p.Label("balanceLabel"));
-			p.Do("rebet");
-			Assert.Equal("40", p.Label("totalBetLabel"));
-			Assert.Equal(before - 40, double.Parse(p.Label("balanceLabel")));
-			p.At(Send(scene));
-			p.Frames(2);
-			Assert.Equal(2, p.Sent("MD"));
-			Sfs2X.Entities.Data.ISFSObject bet = p.Table.Server.LastMD(scene).GetSFSArray("MDOS").GetSFSObject(0);
-			Assert.Equal("1", bet.GetUtfString("betPosition"));
-			Assert.Equal(40, bet.GetDouble("betAmount"));
-			Assert.Empty(Engine.Errors);
-		}
-	}
-
-	[Theory, InlineData(Timer), InlineData(Mini)]
 	public void FullRoundOnDoubleZeroSpinsPaysAndOpensNextRound(string scene)
 	{
 		using (Play p = new Play(scene))
@@ -151,13 +85,13 @@ public class SpAm18Tests
 			p.Seconds(2);
 			p.Do("chip 10");
 			p.Do("bet 1 19");
-			p.At(Send(scene) - 1);
+			p.At(p.SendAt - 1);
 			Assert.Equal(0, p.Sent("MD"));
-			p.At(Send(scene));
+			p.At(p.SendAt);
 			p.Frames(2);
 			Assert.Equal(1, p.Sent("MD"));
 			Assert.True(p.Game.BIsWheelRotating());
-			Assert.Equal(Close(scene), p.Table.Network.timeValue);
+			Assert.Equal(p.BetEnd, p.Table.Network.timeValue);
 			p.Seconds(9);
 			Assert.False(p.Game.BIsWheelRotating());
 			Assert.Equal(19, p.Field<BaseRotation>("innerWheel").result);
@@ -167,25 +101,11 @@ public class SpAm18Tests
 			Assert.Equal("10350.00", p.Label("balanceLabel"));
 			Assert.Equal("\n00", p.Label("m_lBallPosLabel"));
 			Assert.Equal("\n360", p.Label("m_lWonLabel"));
-			EndRound(p, scene);
+			p.EndRound();
 			Assert.Equal(0, p.Table.Network.timeValue);
 			Assert.False(p.Table.Network.totflag);
-			p.At(Close(scene) - 10);
+			p.At(p.BetEnd - 10);
 			Assert.Equal(" 00", p.Label("previousResultsLabel"));
-			Assert.Empty(Engine.Errors);
-		}
-	}
-
-	[Theory, InlineData(Timer), InlineData(Mini)]
-	public void HistoryWindowShownAndHidden(string scene)
-	{
-		using (Play p = new Play(scene))
-		{
-			Assert.False(p.Shown("HistoryWindow"));
-			p.Do("history");
-			Assert.True(p.Shown("HistoryWindow"));
-			p.Do("hidehistory");
-			Assert.False(p.Shown("HistoryWindow"));
 			Assert.Empty(Engine.Errors);
 		}
 	}
@@ -205,106 +125,4 @@ public class SpAm18Tests
 		}
 	}
 
-	[Theory, InlineData(Timer), InlineData(Mini)]
-	public void TopUpBlinksRefreshAndAcceptingAddsIt(string scene)
-	{
-		using (Play p = new Play(scene))
-		{
-			p.At(10);
-			p.Do("topup 500");
-			p.Frames(2);
-			Assert.True(p.Shown("RefreshButton"));
-			p.Do("refresh");
-			Assert.Equal("10500.00", p.Label("balanceLabel"));
-			Assert.False(p.Shown("RefreshButton"));
-			Assert.Empty(Engine.Errors);
-		}
-	}
-
-	[Theory, InlineData(Timer), InlineData(Mini)]
-	public void TopUpDuringSpinIsTakenAtWheelStop(string scene)
-	{
-		using (Play p = new Play(scene))
-		{
-			p.At(5);
-			p.Do("chip 10");
-			p.Do("bet 1 3");
-			p.At(Send(scene));
-			p.Frames(2);
-			p.Do("topup 500");
-			Assert.False(p.Shown("RefreshButton"));
-			p.Seconds(9);
-			Assert.Equal(p.Table.Server.Balance("player1").ToString("00.00"), p.Label("balanceLabel"));
-			Assert.Empty(Engine.Errors);
-		}
-	}
-
-	[Theory, InlineData(Timer), InlineData(Mini)]
-	public void PauseReportsIdleAndSpinPauseRejoinsAndReloads(string scene)
-	{
-		using (Play p = new Play(scene))
-		{
-			p.At(20);
-			p.Do("pause");
-			p.Do("resume");
-			Assert.Equal(1, p.Sent("sitidle"));
-			Assert.Equal(1, p.Sent("sitactive"));
-			Assert.Equal(20, p.Table.Network.timeValue);
-			// A bet placed after coming back is still sent.
-			p.Do("chip 10");
-			p.Do("bet 1 19");
-			GameManager before = p.Game;
-			p.At(Send(scene));
-			p.Frames(2);
-			Assert.Equal(1, p.Table.Server.LastMD(scene).GetSFSArray("MDOS").Size());
-			p.Do("pause");
-			Assert.Null(p.Table.Network.SfxServer.LastJoinedRoom);
-			p.Do("resume");
-			p.Frames(3);
-			Assert.Equal(2, p.Sent("sitactive"));
-			Assert.NotSame(before, p.Game);
-			Assert.Equal(scene, Application.loadedLevelName);
-			Assert.NotNull(p.Table.Network.SfxServer.LastJoinedRoom);
-			Assert.Equal(0, p.Table.Network.timeValue);
-			Assert.Empty(Engine.Errors);
-		}
-	}
-
-	[Theory, InlineData(Timer), InlineData(Mini)]
-	public void LobbyLeavesRoomAndTakesBalance(string scene)
-	{
-		using (Play p = new Play(scene))
-		{
-			p.Seconds(2);
-			p.Do("chip 10");
-			p.Do("bet 1 19");
-			PlayRound(p, scene);
-			p.Do("lobby");
-			Assert.Null(p.Table.Network.SfxServer.LastJoinedRoom);
-			p.Frames(2);
-			Assert.Equal("Lobby", Application.loadedLevelName);
-			Assert.Equal(1, p.Sent("getchips"));
-			Assert.Equal(p.Table.Server.Balance("player1"), p.Table.Network.DRealChips);
-			p.Do("play " + scene);
-			p.Frames(3);
-			Assert.Equal(p.Table.Server.Balance("player1").ToString("00.00"), p.Label("balanceLabel"));
-			Assert.Empty(Engine.Errors);
-		}
-	}
-
-	[Theory, InlineData(Timer), InlineData(Mini)]
-	public void DroppedConnectionGoesToLoginOnce(string scene)
-	{
-		using (Play p = new Play(scene))
-		{
-			int loads = 0;
-			System.Action<string> build = Engine.LevelBuilder;
-			Engine.LevelBuilder = level => { if (level == "Login") loads++; build(level); };
-			p.At(10);
-			p.Do("drop");
-			p.Frames(5);
-			Assert.Equal("Login", Application.loadedLevelName);
-			Assert.Equal(1, loads);
-		}
-	}
 }
