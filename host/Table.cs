@@ -119,9 +119,7 @@ public class Table
 	// What a bet spot does when clicked: while bets are taken, hands its collider and its limits to the game.
 	private void Bet(int type, string pos, int maxBet)
 	{
-		GameManager game = Game;
-		if (game == null)
-			throw new InvalidOperationException("no game on screen");
+		GameManager game = OnScreen();
 		if (game.BIsWheelRotating() || !(bool)game.GetType().GetProperty("BetAcceptFlag").GetValue(game))
 			return;
 		string spotName = "Spot" + type + "_" + pos;
@@ -132,15 +130,20 @@ public class Table
 			spot.AddComponent<Collider>();
 			spot.transform.parent = GameObject.Find("BetRegion").transform;
 		}
-		Collider spotCollider = spot.GetComponent<Collider>();
-		game.AddSFSBetObject(type, pos, spot.transform.position, ref spotCollider, 2, maxBet);
+		Call("AddSFSBetObject", type, pos, spot.transform.position, spot.GetComponent<Collider>(), 2, maxBet);
 	}
 
-	private void Call(string method, params object[] args)
+	private GameManager OnScreen()
 	{
 		GameManager game = Game;
 		if (game == null)
 			throw new InvalidOperationException("no game on screen");
+		return game;
+	}
+
+	private void Call(string method, params object[] args)
+	{
+		GameManager game = OnScreen();
 		// As in the engine, an error in a click handler is logged and the game goes on.
 		try
 		{
