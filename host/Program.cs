@@ -25,16 +25,17 @@ public static class Program
 		Stopwatch clock = Stopwatch.StartNew();
 		double last = 0, waitUntil = 0;
 		bool started = false;
-		string level = "";
+		int loads = 0;
 		while (true)
 		{
 			Thread.Sleep(20);
 			double now = clock.Elapsed.TotalSeconds;
 			table.Frame((float)(now - last));
 			last = now;
-			if (UnityEngine.Application.loadedLevelName != level)
+			if (table.Loads != loads)
 			{
-				level = UnityEngine.Application.loadedLevelName;
+				loads = table.Loads;
+				string level = UnityEngine.Application.loadedLevelName;
 				Console.WriteLine("-- " + level + (level == "Lobby" ? ", balance " + table.Network.DRealChips : ""));
 			}
 			foreach (string label in table.ChangedLabels())
@@ -52,9 +53,10 @@ public static class Program
 			string[] w = command.Trim().Split(' ');
 			if (w[0] == "quit")
 				break;
-			if (w[0] == "wait")
-				waitUntil = now + double.Parse(w[1], System.Globalization.CultureInfo.InvariantCulture);
-			else if (!table.Command(command))
+			double seconds;
+			if (w[0] == "wait" && w.Length > 1 && double.TryParse(w[1], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds))
+				waitUntil = now + seconds;
+			else if (w[0] == "wait" || !table.Command(command))
 				Console.WriteLine("not now: " + command);
 		}
 		table.Close();

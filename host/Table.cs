@@ -15,13 +15,17 @@ public class Table
 	public GameServer Server;
 	public NetworkManager Network;
 	public bool Paused;
+	public int Loads;
 	private Dictionary<Text, string> shown = new Dictionary<Text, string>();
+	private Dictionary<GameObject, bool> windows = new Dictionary<GameObject, bool>();
+	// The windows and buttons the scripts show and hide, by the names all eight scripts use.
+	private static readonly string[] Windows = { "HistoryWindow", "m_gRulesWindow", "clearButton", "doubleButton", "rebetButton", "RefreshButton" };
 
 	public Table(string scene)
 	{
 		Engine.Reset();
 		Engine.Levels = SceneBuilder.Levels();
-		Engine.LevelBuilder = SceneBuilder.Build;
+		Engine.LevelBuilder = level => { Loads++; SceneBuilder.Build(level); };
 		Engine.LoadLevelNow("Login");
 		GameObject go = new GameObject("NetworkManager");
 		go.tag = "NetworkManager";
@@ -48,24 +52,42 @@ public class Table
 			Engine.RunFrame(deltaTime);
 	}
 
-	/// <summary>The labels whose text changed since the last call, as "name: text" lines.</summary>
+	/// <summary>
+	/// What changed on screen since the last call: "name: text" for a label whose text changed or that
+	/// was shown again, "name: shown" / "name: hidden" for a window or button.
+	/// </summary>
 	public List<string> ChangedLabels()
 	{
 		List<string> lines = new List<string>();
+		Dictionary<Text, string> now = new Dictionary<Text, string>();
 		foreach (Text label in UnityEngine.Object.FindObjectsOfType<Text>())
 		{
 			string before;
 			if (!shown.TryGetValue(label, out before))
 				before = "";
-			if (before == label.text)
+			now[label] = label.text;
+			if (before != label.text)
+				lines.Add(label.name + ": " + label.text);
+		}
+		shown = now;
+		foreach (GameObject go in Engine.Objects)
+		{
+			bool before;
+			// The engine creates objects shown.
+			if (!windows.TryGetValue(go, out before))
+				before = true;
+			if (Array.IndexOf(Windows, go.name) < 0 || before == go.activeSelf)
 				continue;
-			shown[label] = label.text;
-			lines.Add(label.name + ": " + label.text);
+			windows[go] = go.activeSelf;
+			lines.Add(go.name + ": " + (go.activeSelf ? "shown" : "hidden"));
 		}
 		return lines;
 	}
 
-	/// <summary>Carries out one typed command; returns false for an unknown one, or a game command with no game on screen.</summary>
+	/// <summary>
+	/// Carries out one typed command; returns false for an unknown or mistyped one, a game command with
+	/// no game on screen or no method for it, or a click on a button that is hidden or not interactable.
+	/// </summary>
 	public bool Command(string line)
 	{
 		string[] w = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -75,7 +97,7 @@ public class Table
 		{
 			return Run(w);
 		}
-		catch (InvalidOperationException)
+		catch (Exception e) when (e is InvalidOperationException || e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
 		{
 			return false;
 		}
@@ -88,15 +110,15 @@ public class Table
 			case "chip": Call("AddChip" + w[1]); break;
 			case "bet": Bet(int.Parse(w[1]), w[2], w.Length > 3 ? int.Parse(w[3]) : 5000); break;
 			case "remove": Call("RemoveBet", int.Parse(w[1]), w[2]); break;
-			case "clear": Call("ClearAllBet"); break;
-			case "double": Call("DoubleBet"); break;
-			case "rebet": Call("Rebet"); break;
+			case "clear": Click("clearButton", "ClearAllBet"); break;
+			case "double": Click("doubleButton", "DoubleBet"); break;
+			case "rebet": Click("rebetButton", "Rebet"); break;
 			case "key": Engine.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1].ToUpperInvariant())); break;
-			case "history": Call("ShowHistory"); break;
+			case "history": Click("ButtonHistory", "ShowHistory"); break;
 			case "hidehistory": Call("HideHistory"); break;
-			case "rules": Call("ShowRules"); break;
+			case "rules": Click("ButtonRules", "ShowRules"); break;
 			case "hiderules": Call("HideRules"); break;
-			case "refresh": Call("RefreshChips"); break;
+			case "refresh": Click("RefreshButton", "RefreshChips"); break;
 			case "pause":
 				Engine.Broadcast("OnApplicationFocus", false);
 				Engine.Broadcast("OnApplicationPause", true);
@@ -141,13 +163,25 @@ public class Table
 		return game;
 	}
 
+	// A button only takes a click while it is shown and interactable.
+	private void Click(string button, string method)
+	{
+		GameObject go = GameObject.Find(button);
+		if (go == null || go.GetComponent<Button>() != null && !go.GetComponent<Button>().interactable)
+			throw new InvalidOperationException(button + " is not on screen");
+		Call(method);
+	}
+
 	private void Call(string method, params object[] args)
 	{
 		GameManager game = OnScreen();
+		MethodInfo m = game.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance);
+		if (m == null)
+			throw new InvalidOperationException("no " + method + " in this scene");
 		// As in the engine, an error in a click handler is logged and the game goes on.
 		try
 		{
-			game.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance).Invoke(game, args);
+			m.Invoke(game, args);
 		}
 		catch (TargetInvocationException e)
 		{

@@ -2078,7 +2078,7 @@ public void LevelSelect()
 		payoutforstreet.text = "" + WheelGamesPayoutDetails.getStreetBet() *temp;
 		payoutforcorner.text = "" + WheelGamesPayoutDetails.getCarnorBet() *temp;
 		payoutforevenodd.text = "" + WheelGamesPayoutDetails.getEvenoddBet() *temp;
-		payoutforsix.text = "" + WheelGamesPayoutDetails.getSixBet() *temp;
+		payoutforsix.text = "" + WheelGamesPayoutDetails.getDozenBet() *temp;
   }
 
 

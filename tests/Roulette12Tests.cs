@@ -117,7 +117,7 @@ public class Roulette12Tests
 		}
 	}
 
-	// payoutforsix is the six-number bet (type 7 covers 1-6, 4-9 or 7-12): it pays as a six-line.
+	// payoutforsix shows the type-7 bet, which this script names DOZEN: it pays as a dozen.
 	[Fact]
 	public void Rules()
 	{
@@ -129,7 +129,7 @@ public class Roulette12Tests
 			Assert.Equal("350", p.Label("payoutforstraight"));
 			Assert.Equal("80", p.Label("payoutforcorner"));
 			Assert.Equal("10", p.Label("payoutforevenodd"));
-			Assert.Equal("50", p.Label("payoutforsix"));
+			Assert.Equal("20", p.Label("payoutforsix"));
 			p.Do("hiderules");
 			Assert.False(p.Shown("m_gRulesWindow"));
 			Assert.Empty(Engine.Errors);

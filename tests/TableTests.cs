@@ -28,6 +28,23 @@ public class TableTests
 		}
 	}
 
+	// The host clicks only what is on screen: in the first round there is nothing to rebet.
+	[Fact]
+	public void RebetWhileItsButtonIsHiddenIsRefused()
+	{
+		using (Play p = new Play("ERouletteMiniTimer"))
+		{
+			p.At(5);
+			p.Do("chip 10");
+			p.Do("bet 1 5");
+			Assert.False(p.Shown("rebetButton"));
+			Assert.False(p.Table.Command("rebet"));
+			p.Frames(1);
+			Assert.Equal("9990.00", p.Label("balanceLabel"));
+			Assert.Equal("10", p.Label("totalBetLabel"));
+		}
+	}
+
 	[Theory, MemberData(nameof(Scenes))]
 	public void DoubleByButtonAndKeyThenRebetNextRound(string scene)
 	{
