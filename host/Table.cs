@@ -72,11 +72,13 @@ public class Table
 		shown = now;
 		foreach (GameObject go in Engine.Objects)
 		{
+			if (Array.IndexOf(Windows, go.name) < 0)
+				continue;
 			bool before;
 			// The engine creates objects shown.
 			if (!windows.TryGetValue(go, out before))
 				before = true;
-			if (Array.IndexOf(Windows, go.name) < 0 || before == go.activeSelf)
+			if (before == go.activeSelf)
 				continue;
 			windows[go] = go.activeSelf;
 			lines.Add(go.name + ": " + (go.activeSelf ? "shown" : "hidden"));

@@ -238,12 +238,10 @@ public class TableTests
 		using (Play p = new Play(scene))
 		{
 			p.At(5);
-			int loads = 0;
-			System.Action<string> build = Engine.LevelBuilder;
-			Engine.LevelBuilder = level => { if (level == "Login") loads++; build(level); };
+			int loads = p.Table.Loads;
 			p.Do("drop");
 			p.Frames(5);
-			Assert.Equal(1, loads);
+			Assert.Equal(loads + 1, p.Table.Loads);
 			Assert.Equal("Login", Application.loadedLevelName);
 			Assert.Null(p.Game);
 			Assert.Empty(Engine.Errors);
