@@ -947,8 +947,6 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
             ShowTweenLabel("Please Click on Rebet button");
             return;
         }
-        // getnos returns null for some FIVE positions, and the Length access in
-        // checkMaxBetForStraightBets would then throw.
         if (checkMaxBetForStraightBets(getnos(_betType, int.Parse(_betPos)), betAmt))
         {
             ShowTweenLabel("Straight play should be less than " + STRAIGHTMAX);
@@ -2116,6 +2114,11 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
         reset();
     }
 
+    void OnDestroy()
+    {
+        reset();
+    }
+
     private void reset()
     {
 
@@ -2336,7 +2339,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                         return allbets_4;
                     case 4:                          //Single 0 split Bet 000-2
 
-                        return null;
+                        return new int[0];
                     case 5:                          //Single 0 split Bet 3-0
                         int[] allbets_5 = new int[2];
                         allbets_5[0] = 3;
@@ -2350,7 +2353,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                         return allbets_6;
                     case 7:                          //Single 0 split Bet 00-0-2
 
-                        return null;
+                        return new int[0];
                     case 8:                          //Single 0 split Bet 2-0-3
                         int[] allbets_8 = new int[3];
                         allbets_8[0] = 2;

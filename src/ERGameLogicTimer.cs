@@ -2045,6 +2045,11 @@ public class ERGameLogicTimer : ERGameManagerTimer
 		
 	}
 	
+	void OnDestroy()
+	{
+		reset();
+	}
+
 	/// <summary>
 	/// Must run before leaving the scene, or results keep arriving at this instance.
 	/// </summary>
@@ -2189,7 +2194,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 		case FIVE:
 			switch(betpos){
 			// 37 is the slot shown as "00" in the history, so the 0/00 pair is {0,37}. Positions 4
-			// and 7 have no case and fall through to null.
+			// and 7 cover none of the numbers kept here.
 			case 1:
 				int[] five1 = new int[2];
 				five1[0]=0;
@@ -2229,6 +2234,9 @@ public class ERGameLogicTimer : ERGameManagerTimer
 				five9[2]=2;
 				five9[3]=3;
 				return five9;
+			case 4:
+			case 7:
+				return new int[0];
 			}
 			break;
 		case LINE:

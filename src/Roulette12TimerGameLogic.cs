@@ -2050,6 +2050,11 @@ public void LevelSelect()
 }
 
 
+  void OnDestroy()
+  {
+	reset();
+  }
+
   private void reset()
   {
 	sfxServer.RemoveEventListener( SFSEvent.EXTENSION_RESPONSE, OnGameMoveResponse );

@@ -2285,6 +2285,11 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         reset();
     }
 
+    void OnDestroy()
+    {
+        reset();
+    }
+
     void reset()
     {
         sfxServer.RemoveEventListener(SFSEvent.EXTENSION_RESPONSE, OnGameMoveResponse);

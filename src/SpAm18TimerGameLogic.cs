@@ -2076,6 +2076,11 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
     }
 
 
+    void OnDestroy()
+    {
+        reset();
+    }
+
     void reset()
     {
 

@@ -1994,6 +1994,11 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
         reset();
     }
 
+    void OnDestroy()
+    {
+        reset();
+    }
+
     void reset()
     {
         sfxServer.RemoveEventListener(SFSEvent.EXTENSION_RESPONSE, OnGameMoveResponse);

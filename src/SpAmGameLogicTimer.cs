@@ -2134,6 +2134,11 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 		reset ();
 	}
 
+	void OnDestroy ()
+	{
+		reset ();
+	}
+
 	private void reset()
 	{
 		sfxServer.RemoveEventListener (SFSEvent.EXTENSION_RESPONSE, OnGameMoveResponse);

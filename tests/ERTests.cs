@@ -22,8 +22,10 @@ public class ERTests
 			p.Do("bet 1 5");
 			p.Do("bet 2 12");
 			p.Do("bet 7 2");
-			Assert.Equal("9970.00", p.Label("balanceLabel"));
-			Assert.Equal("30", p.Label("totalBetLabel"));
+			// five-bet 4 covers no number the straight cap keeps
+			p.Do("bet 5 4");
+			Assert.Equal("9960.00", p.Label("balanceLabel"));
+			Assert.Equal("40", p.Label("totalBetLabel"));
 			// split 12 is 2/5, dozen 2 is 13-24: each number carries its share
 			double[] perNumber = p.Field<double[]>("doublearrbets");
 			Assert.Equal(15, perNumber[5], 6);
@@ -38,10 +40,10 @@ public class ERTests
 			p.Do("bet 1 6");
 			p.Do("bet 1 7");
 			p.Do("bet 1 8");
-			Assert.Equal("970.00", p.Label("balanceLabel"));
+			Assert.Equal("960.00", p.Label("balanceLabel"));
 			p.Do("bet 1 9");
 			Assert.Equal("Insufficient Balance To Place Bet", p.Label("AlertMsg"));
-			Assert.Equal("970.00", p.Label("balanceLabel"));
+			Assert.Equal("960.00", p.Label("balanceLabel"));
 			Assert.Empty(Engine.Errors);
 		}
 	}

@@ -115,9 +115,9 @@ public class Play : IDisposable
 		return GameObject.Find(name) != null;
 	}
 
-	public T Field<T>(string name)
+	public T Field<T>(string name, object game = null)
 	{
-		object game = Game;
+		game = game ?? Game;
 		for (Type t = game.GetType(); t != null; t = t.BaseType)
 		{
 			FieldInfo f = t.GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);

@@ -161,6 +161,9 @@ public class TableTests
 			Assert.Equal(scene, Application.loadedLevelName);
 			Assert.Equal(scene, p.Table.Network.SfxServer.LastJoinedRoom.Name);
 			Assert.Equal(0, p.Table.Network.timeValue);
+			// The reloaded scene's old instance no longer hears the server.
+			p.Do("topup 100");
+			Assert.Equal(0, p.Field<double>("tempDBalance", before));
 			Assert.Empty(Engine.Errors);
 		}
 	}
