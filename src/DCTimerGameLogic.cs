@@ -946,6 +946,7 @@ public class DCTimerGameLogic : DCGameManager
 				{
 					totalBet = (double)prevBetTotal;
 					dBalance = (double)dBalance - totalBet;
+					bIsRebet = true;
 				}
 				prevBetTotal = 0;
 				bIsnewBet = true;
@@ -1652,6 +1653,8 @@ public class DCTimerGameLogic : DCGameManager
 						dBalance = (double)dBalance - totalBet;
 						bIsnewBet = true;
 						bIsRebetNSpinOn = false;
+						bIsRebet = true;
+						rebetButton.SetActive(false);
 					}
 					
 					
@@ -1839,7 +1842,7 @@ public class DCTimerGameLogic : DCGameManager
 			return;
 		}
 		this.betLimit = 0;
-		if(totalBet > dBalance)
+		if((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance)
 		{
 			ShowAlert ("Insufficient Balance!");
 			return;
@@ -1853,6 +1856,7 @@ public class DCTimerGameLogic : DCGameManager
 				if(dBalance - totalBet >= 0 && !bIsnewBet)
 				{
 					dBalance -= totalBet;
+					bIsRebet = true;
 				}
 
 				bIsnewBet = true;

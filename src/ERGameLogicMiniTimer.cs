@@ -972,6 +972,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                     dBalance = dBalance - totalBet;
                     bIsnewBet = true;
                     bIsRebetNSpinOn = false;
+                    bIsRebet = true;
                 }
                 else
                 {
@@ -1778,6 +1779,8 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                         dBalance = dBalance - totalBet;
                         bIsnewBet = true;
                         bIsRebetNSpinOn = false;
+                        bIsRebet = true;
+                        rebetButton.SetActive(false);
                     }
                     totalBetLabel.text = "" + totalBet;
                     prevBetTotal = totalBet;
@@ -1971,7 +1974,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
             ShowTweenLabel("Some Bets Will Reach MaxBet Limit, While Doing Double");
             return;
         }
-        if (totalBet > dBalance)
+        if ((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance)
         {
             ShowTweenLabel("Insufficient Balance!");
             return;
@@ -1983,6 +1986,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
             if (dBalance - totalBet >= 0 && !bIsnewBet)
             {
                 dBalance = dBalance - totalBet;
+                bIsRebet = true;
             }
             bIsnewBet = true;
             results.ClearBet();

@@ -954,6 +954,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 						dBalance = dBalance - totalBet;
 						bIsnewBet = true;
 						bIsRebetNSpinOn = false;
+						bIsRebet = true;
 					}else{
 						prevBetTotal = 0;
 						bIsnewBet = true;
@@ -1724,6 +1725,8 @@ public class ERGameLogicTimer : ERGameManagerTimer
 						dBalance = dBalance - totalBet;
 						bIsnewBet = true;
 						bIsRebetNSpinOn = false;
+						bIsRebet = true;
+						rebetButton.SetActive(false);
 					}
 					totalBetLabel.text = ""+ totalBet;
 					prevBetTotal = totalBet;
@@ -1915,7 +1918,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 			return;
 		}
 		
-		if (totalBet > dBalance) {
+		if ((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance) {
 			ShowTweenLabel("Insufficient Balance!");
 			return;
 		}
@@ -1926,6 +1929,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 			// doubling.
 			if (dBalance - totalBet >= 0 && !bIsnewBet) {
 				dBalance -= totalBet;
+				bIsRebet = true;
 			}
 			bIsnewBet = true;
 			results.ClearBet();

@@ -891,6 +891,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 					dBalance = dBalance - totalBet;
 					bIsnewBet = true;
 					bIsRebetNSpinOn = false;
+					bIsRebet = true;
 				}else {
 					prevBetTotal = 0;
 					bIsnewBet = true;
@@ -1713,6 +1714,8 @@ public void RemoveBet(int _betType, string _betPos)
 					dBalance = dBalance - totalBet;
 					bIsnewBet = true;
 					bIsRebetNSpinOn = false;
+					bIsRebet = true;
+					rebetButton.SetActive(false);
 				} 
 				totalBetLabel.text = "" + totalBet;
 				prevBetTotal = totalBet;
@@ -1910,14 +1913,17 @@ public void DoubleBet() {
 		ShowTweenLabel("Max Straight Bet Reached ");
 		return;
 	}
-	if (totalBet > dBalance) {
+	if ((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance) {
 		ShowTweenLabel("Insufficient Balance!");
 		return;
 	}
 	if (!bIsWheelRotating && (dBalance - totalBet) >= 0 && BetAcceptFlag) 
 	{
 		if ((dBalance - totalBet) >= 0 && !bIsnewBet)
+		{
 			dBalance -= totalBet;
+			bIsRebet = true;
+		}
 		
 		bIsnewBet = true;
 		

@@ -1042,6 +1042,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                         dBalance = dBalance - totalBet;
                         bIsnewBet = true;
                         bIsRebetNSpinOn = false;
+                        bIsRebet = true;
                     }
                     else
                     {
@@ -1635,6 +1636,8 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                             dBalance = dBalance - totalBet;
                             bIsnewBet = true;
                             bIsRebetNSpinOn = false;
+                            bIsRebet = true;
+                            rebetButton.SetActive(false);
                         }
                     
                    
@@ -2122,7 +2125,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
 
             return;
         }
-        if (totalBet > dBalance)
+        if ((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance)
         {
             ShowTweenLabel("Insufficient Balance!");
             return;
@@ -2138,6 +2141,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
             {
 
                 dBalance = dBalance - totalBet;
+                bIsRebet = true;
 
             }
 

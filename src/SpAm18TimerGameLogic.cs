@@ -936,6 +936,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                         dBalance = dBalance - totalBet;
                         bIsnewBet = true;
                         bIsRebetNSpinOn = false;
+                        bIsRebet = true;
                     }
                     else
                     {
@@ -1728,6 +1729,8 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                         dBalance = dBalance - totalBet;
                         bIsnewBet = true;
                         bIsRebetNSpinOn = false;
+                        bIsRebet = true;
+                        rebetButton.SetActive(false);
                     }
                     totalBetLabel.text="" + totalBet;
                     prevBetTotal = totalBet;
@@ -1926,7 +1929,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
         else
         {
             
-            if (totalBet > dBalance) {
+            if ((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance) {
                 ShowTweenLabel("Insufficient Balance!");
             }else
             if (!bIsWheelRotating && (dBalance - totalBet) >= 0 && BetAcceptFlag)
@@ -1936,6 +1939,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                 if ((dBalance - totalBet) >= 0 && !bIsnewBet)
                 {
                     dBalance = dBalance - totalBet;
+                    bIsRebet = true;
                 }
                 bIsnewBet = true;
                 results.ClearBet();

@@ -867,6 +867,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
                             dBalance -= totalBet;
                             bIsnewBet = true;
                             bIsRebetNSpinOn = false;
+                            bIsRebet = true;
                         }
                         else
                         {
@@ -1645,6 +1646,8 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
                             dBalance = dBalance - totalBet;
                             bIsnewBet = true;
                             bIsRebetNSpinOn = false;
+                            bIsRebet = true;
+                            rebetButton.SetActive(false);
                         }
                         totalBetLabel.text = "" + totalBet;
                         prevBetTotal = totalBet;
@@ -1850,7 +1853,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
                         {
                             ShowTweenLabel("Spot play Reached MaxBet ");
                         }
-                        else if (totalBet > dBalance)
+                        else if ((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance)
                         {
                             ShowTweenLabel("Insufficient Balance!");
                         }
@@ -1863,6 +1866,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
                                 if ((dBalance - totalBet) >= 0 && !bIsnewBet)
                                 {
                                     dBalance -= totalBet;
+                                    bIsRebet = true;
                                 }
                                 bIsnewBet = true;
                                 results.ClearBet();

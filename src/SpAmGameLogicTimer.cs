@@ -955,6 +955,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 
 						bIsnewBet = true;
 						bIsRebetNSpinOn = false;
+						bIsRebet = true;
 					}
 					else
 					{
@@ -1771,6 +1772,8 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 
 						bIsnewBet = true;
 						bIsRebetNSpinOn = false;
+						bIsRebet = true;
+						rebetButton.SetActive(false);
 					}
 					totalBetLabel.text = string.Empty + totalBet;
 					prevBetTotal = totalBet;
@@ -1981,7 +1984,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 			return;
 		}
 
-		if (totalBet  > dBalance)
+		if ((bIsnewBet ? totalBet : totalBet + totalBet) > dBalance)
 		{
 			ShowTweenLabel ("Insufficient Balance!");
 			return;
@@ -1994,6 +1997,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 			{
 
 				dBalance -= totalBet;
+				bIsRebet = true;
 			}
 			bIsnewBet = true;
 			results.ClearBet ();

@@ -211,6 +211,31 @@ public class TableTests
 		}
 	}
 
+	// Taking one held bet off plays the rest this round, charged once: Rebet is no longer offered.
+	[Theory, MemberData(nameof(Scenes))]
+	public void RemovingAHeldBetPlaysTheRest(string scene)
+	{
+		using (Play p = new Play(scene))
+		{
+			p.At(5);
+			p.Do("chip 10");
+			p.Do("bet 1 5");
+			p.Do("bet 1 6");
+			p.Spin();
+			p.EndRound();
+			double balance = p.Table.Server.Balance("player1");
+			p.At(3);
+			p.Do("remove 1 5");
+			Assert.False(p.Shown("rebetButton"));
+			p.Do("bet 1 7");
+			Assert.Equal(string.Format("{0:00.00}", balance - 20), p.Label("balanceLabel"));
+			p.At(p.SendAt);
+			p.Frames(2);
+			Assert.Equal(2, p.Table.Server.LastMD(scene).GetSFSArray("MDOS").Size());
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
 	[Theory, MemberData(nameof(Scenes))]
 	public void LobbyLeavesRoomTakesBalanceThenTableAgain(string scene)
 	{
