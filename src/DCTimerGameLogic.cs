@@ -625,6 +625,10 @@ public class DCTimerGameLogic : DCGameManager
 		{
 			DoubleBet();
 		}
+		if(Input.GetKeyDown(KeyCode.C) && !isWindowopend)
+		{
+			ClearAllBet();
+		}
 	}
 	
 	void FixedUpdate()
@@ -828,11 +832,6 @@ public class DCTimerGameLogic : DCGameManager
 				catch(Exception ex)
 				{
 				}
-			}
-			
-			if(Input.GetKeyDown(KeyCode.C) && !isWindowopend)
-			{
-				ClearAllBet();
 			}
 
 		}
@@ -1093,9 +1092,9 @@ public class DCTimerGameLogic : DCGameManager
 				prevbetamt = sfso.GetDouble(betAmount);
 				amt += (double)sfso.GetDouble(betAmount);
 				// amt now holds the previous stake plus the new chip. For example, 40 already
-				// placed plus a 10 chip gives 50. That sum is checked against the table limit
-				// together with the current total, and against the position maximum.
-				if(amt + total > maxTotalBetLimit)
+				// placed plus a 10 chip gives 50. The chip is checked against the table limit
+				// together with the current total, and that sum against the position maximum.
+				if(tempamt + total > maxTotalBetLimit)
 				{
 					ShowAlert("Will Reach Total Max Bet Limit With This Chip, So Try With Another Chip!");
 					return(true);

@@ -606,6 +606,13 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                 DoubleBet();
             }
         }
+        if (Input.GetKeyDown(KeyCode.C))
+        {
+            if (clearButton.active)
+            {
+                ClearAllBet();
+            }
+        }
     }
 
 
@@ -817,13 +824,6 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                     }
                     catch (Exception)
                     {
-                    }
-                }
-                if (Input.GetKeyDown(KeyCode.C))
-                {
-                    if (clearButton.active)
-                    {
-                        ClearAllBet();
                     }
                 }
         }
@@ -1116,7 +1116,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                     // still holds the chip alone, and that is what is charged to the balance.
                     amt += checkBet.GetDouble(betAmount);
                     #region ErrorMsgForMaximumPlay
-                    if (amt + temptotalBet > maxTotalBetLimit)
+                    if (tempAmt + temptotalBet > maxTotalBetLimit)
                     {
                         ShowTweenLabel("Will Reach Total Max Bet Limit With This Chip, So Try With Another Chip!");
                         return true;

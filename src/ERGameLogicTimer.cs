@@ -675,6 +675,10 @@ public class ERGameLogicTimer : ERGameManagerTimer
 		if(Input.GetKeyDown(KeyCode.D) && doubleButton.active){
 			DoubleBet();
 		}
+		if(Input.GetKeyDown(KeyCode.C) && clearButton.active){
+			
+			ClearAllBet();
+		}
 	}
 	/// <summary>
 	/// Shifts the shared time offset so the computed tot equals v right now. Example: if elapsed
@@ -833,11 +837,6 @@ public class ERGameLogicTimer : ERGameManagerTimer
 					}
 				} catch (Exception) {
 				}
-			}
-			
-			if(Input.GetKeyDown(KeyCode.C) && clearButton.active){
-				
-				ClearAllBet();
 			}
 		}
 	}
@@ -1094,7 +1093,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 				double thisIterationAmt = amt;
 				holdAmount = sfsOb.GetDouble(betAmount);
 				amt += sfsOb.GetDouble(betAmount);
-				if(amt+tempTotalBet>maxTotalBetLimit){
+				if(thisIterationAmt+tempTotalBet>maxTotalBetLimit){
 					ShowTweenLabel("Will Reach Total Max Bet Limit With This Chip, So Try With Another Chip!");
 					return true;
 				}

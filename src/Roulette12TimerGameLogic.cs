@@ -574,6 +574,10 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 		{
 			DoubleBet();
 		}	
+		if(Input.GetKeyDown(KeyCode.C) && clearButton.active)
+		{
+			ClearAllBet();
+		}
 	}
 	/// <summary>
 	/// Shifts the shared time offset so the local clock reads v now. Called with 30 when "MR"
@@ -750,10 +754,6 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 				catch(Exception)
 				{
 				}
-			}
-			if(Input.GetKeyDown(KeyCode.C) && clearButton.active)
-			{
-				ClearAllBet();
 			}
 		}
 	}
@@ -1028,7 +1028,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 				
 				amt = amt + betinfo.GetDouble(betAmount);
 				
-				if ((amt + hTotalBet) > maxTotalBetLimit) {
+				if ((TempAmt + hTotalBet) > maxTotalBetLimit) {
 					ShowTweenLabel("Will Reach Total Max Bet Limit With This Chip, So Try With Another Chip!");
 					return true;
 				} else if (amt > maxTotalBetLimit) {

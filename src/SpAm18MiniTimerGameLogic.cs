@@ -656,6 +656,11 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         {
             DoubleBet();
         }
+        if (Input.GetKeyDown(KeyCode.C) && clearButton.active)
+        {
+            ClearAllBet();
+
+        }  
        
     }
 
@@ -885,11 +890,6 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                  
                 }
             }
-            if (Input.GetKeyDown(KeyCode.C) && clearButton.active)
-            {
-                ClearAllBet();
-
-            }  
         }
     }
     void checkNetWork()
@@ -1195,7 +1195,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                 holdAmount=sdBetObj.GetDouble(betAmount);
                 amt = amt + sdBetObj.GetDouble(betAmount);
 
-                if ((amt + tempTotalBetAmt) > maxTotalBetLimit)
+                if ((tempAmount + tempTotalBetAmt) > maxTotalBetLimit)
                 {
                     ShowTweenLabel("Will Reach Total Max Bet Limit With This Chip, So Try With Another Chip!");
                     return true;
@@ -1860,7 +1860,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
 
 
             GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
-            betChip.transform.localScale = new Vector3(1, 1, 1);
+            betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
 
         }
@@ -1868,7 +1868,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         {
             lastBetChip = 3;
             GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
-            betChip.transform.localScale = new Vector3(1, 1, 1);
+            betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
         }
     }

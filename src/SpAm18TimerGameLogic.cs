@@ -598,6 +598,12 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
             if (doubleButton.active)
             DoubleBet();
         }
+        // Clear Button Pressed
+        if (Input.GetKeyDown(KeyCode.C))
+        {
+            if (clearButton.active)
+            ClearAllBet();
+        }
     }
     /// <summary>
     /// Shifts the shared time offset so that tot equals v right now. For example, if the stopwatch
@@ -797,13 +803,6 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                 catch (System.Exception e)
                 {
                 }
-            }
-
-            // Clear Button Pressed
-            if (Input.GetKeyDown(KeyCode.C))
-            {
-                if (clearButton.active)
-                ClearAllBet();
             }
         }
     }
@@ -1091,7 +1090,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                 double tempAmt = amt;
                 holdAmount = tempObj.GetDouble(betAmount);
                 amt += tempObj.GetDouble(betAmount);
-                if ((amt + tempotalBetHolder) > maxTotalBetLimit)
+                if ((tempAmt + tempotalBetHolder) > maxTotalBetLimit)
                 {
                     ShowTweenLabel("Will Reach Total Max Bet Limit With This Chip, So Try With Another Chip!");
                     return true;
@@ -1450,8 +1449,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
             t.transform.localScale = new Vector3(1f, 1f, 1f);
             lastBetChip = 3;
             GameObject temp = GameObject.Find(betChips[(lastBetChip - 1)].name);
-            // Unlike the other chips, the chosen chip keeps a scale of 1 here.
-            temp.transform.localScale = new Vector3(1f, 1f, 1f);
+            temp.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[(lastBetChip - 1)].interactable = false;
         }
         else
@@ -1459,7 +1457,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
             lastBetChip = 3;
 
             GameObject temp = GameObject.Find(betChips[(lastBetChip - 1)].name);
-            temp.transform.localScale = new Vector3(1f, 1f, 1f);
+            temp.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[(lastBetChip - 1)].interactable = false;
         }
     }

@@ -524,6 +524,13 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
         {
             DoubleBet();
         }
+        if (Input.GetKeyDown(KeyCode.C))
+        {
+            if (clearButton.active)
+            {
+                ClearAllBet();
+            }
+        }
     }
 
     /// <summary>
@@ -719,13 +726,6 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
                     }
                 }
                 catch (Exception e) { }
-            }
-            if (Input.GetKeyDown(KeyCode.C))
-            {
-                if (clearButton.active)
-                {
-                    ClearAllBet();
-                }
             }
         }
     }
@@ -1025,7 +1025,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
                     // From here on, amt is the merged total for the position, while tempAmt keeps
                     // the new chip alone.
                     amt += tempBet.GetDouble(betAmount);                    
-                    if ((amt + holdTotalBet) > maxTotalBetLimit)
+                    if ((tempAmt + holdTotalBet) > maxTotalBetLimit)
                     {
                         ShowTweenLabel("Will Reach Total Max Bet Limit With This Chip, So Try With Another Chip!");
                         return true;

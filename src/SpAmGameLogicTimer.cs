@@ -597,6 +597,10 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 		{
 			DoubleBet ();
 		}
+		if (Input.GetKeyDown (KeyCode.C) && clearButton.active)
+		{
+			ClearAllBet ();
+		}
 	}
 
 	/// <summary>
@@ -806,11 +810,6 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 				catch (Exception e)
 				{
 				}
-			}
-
-			if (Input.GetKeyDown (KeyCode.C) && clearButton.active)
-			{
-				ClearAllBet ();
 			}
 		}
 	}
@@ -1111,7 +1110,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 				holdAmount = temp.GetDouble (betAmount);
 				amt += temp.GetDouble (betAmount);
 
-				if ((amt) + tempTotalBet > maxTotalBetLimit)
+				if ((q) + tempTotalBet > maxTotalBetLimit)
 				{
 					ShowTweenLabel ("Will Reach Total Max Bet Limit With This Chip, So Try With Another Chip!");
 					return true;
