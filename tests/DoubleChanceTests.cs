@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The jobs of the DoubleChanceTimer scene, played through the host's table.</summary>
+/// <summary>The DoubleChanceTimer scene, played through the host's table.</summary>
 public class DoubleChanceTests
 {
 	private const string Scene = "DoubleChanceTimer";

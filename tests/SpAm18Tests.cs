@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The jobs of the two 18-number scenes, played through the host's table.</summary>
+/// <summary>The two 18-number scenes, played through the host's table.</summary>
 public class SpAm18Tests
 {
 	private const string Timer = "SpecialAmRoulette18Timer";

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The jobs that every scene plays with the same clicks, each run in all eight scenes.</summary>
+/// <summary>What every scene plays with the same clicks, each run in all eight scenes.</summary>
 public class TableTests
 {
 	public static readonly TheoryData<string> Scenes = new TheoryData<string>
