@@ -154,14 +154,14 @@ public class DCTimerGameLogic : DCGameManager
 	private bool iswheeltime;
 	private System.DateTime sdt;
 	private System.DateTime edt ;
-	private bool ramram1 = false;	
+	private bool sitIdleSent = false;	
 	private int pauseElaps;
 	private int idleTime;
 	private int correction;
 	private bool bMsgDirty;
 	
-	private int deltatime = 54;
-	private bool ramram = true;
+	private int sendBetsSecond = 54;
+	private bool clockRunning = true;
 	private int numWheelCheck = 2;
 	
 	private string comment = "1";
@@ -478,7 +478,7 @@ public class DCTimerGameLogic : DCGameManager
 			sfxServer.Send (new ExtensionRequest ("sitidle", objPause));
 			sfxServer.Send (new LeaveRoomRequest ());
 			iswheeltime = true;
-			ramram1=true;
+			sitIdleSent=true;
 		} 
 		else if (paused ) {
 			pauseElaps = (int)(NetworkManager.st.ElapsedMilliseconds / 1000);
@@ -491,7 +491,7 @@ public class DCTimerGameLogic : DCGameManager
 			ButtonHistory.interactable = false;
 			objPause.PutInt ("clockvalue", (int)tot);
 			sfxServer.Send (new ExtensionRequest ("sitidle", objPause));
-			ramram1 = true;
+			sitIdleSent = true;
 		} 
 	}
 	
@@ -501,22 +501,22 @@ public class DCTimerGameLogic : DCGameManager
 		isfocused = focusStatus;
 		isfocused = focusStatus;
 		
-		if((bIsWheelRotating && isfocused && ramram1) || (iswheeltime && isfocused && ramram1)) 
+		if((bIsWheelRotating && isfocused && sitIdleSent) || (iswheeltime && isfocused && sitIdleSent)) 
 		{
 			bIsWheelRotating = false;
 			sfxServer.Send (new ExtensionRequest ("sitactive", new SFSObject ()));
 			networkManager.LastJoinRoom ();
 			ShowAlert ("\tPlease wait\n refreshing the screen");
 			iswheeltime = false;
-			ramram1=false;
+			sitIdleSent=false;
 		} 
-		else if(isfocused && ramram1) {
-			ramram = false;
+		else if(isfocused && sitIdleSent) {
+			clockRunning = false;
 			edt = System.DateTime.Now;
 			idleTime = (int)(edt - sdt).TotalSeconds;
 			networkManager.setTimeValue(correction + pauseElaps + idleTime - 1);
 			tot = (int)(NetworkManager.st.ElapsedMilliseconds / 1000) + networkManager.getTimeValue;
-			ramram = true;
+			clockRunning = true;
 			sentStatusFlag = false;
 			sfxServer.Send (new ExtensionRequest ("sitactive", new SFSObject ()));
 			ShowAlert ("\tPlease wait\n ");
@@ -550,8 +550,8 @@ public class DCTimerGameLogic : DCGameManager
 					stopBlinkRefresh ();
 				}
 			}
-			ramram = true;
-			ramram1=false;
+			clockRunning = true;
+			sitIdleSent=false;
 		}
 		
 	}
@@ -633,7 +633,7 @@ public class DCTimerGameLogic : DCGameManager
 	
 	void FixedUpdate()
 	{
-		if(ramram && networkManager.waitFlag)
+		if(clockRunning && networkManager.waitFlag)
 		{
 			// tot is the round clock in whole seconds, taken from elapsed stopwatch seconds plus
 			// the network time value. Seconds 0 to 60 are the betting countdown. Values from 60 up
@@ -653,7 +653,7 @@ public class DCTimerGameLogic : DCGameManager
 				// tot is compared with == against whole-second values, so each of these branches
 				// only fires on a FixedUpdate tick that lands on that exact second. sentStatusFlag
 				// stops the bets being sent twice during second 54.
-				if (tot == deltatime && !sentStatusFlag)
+				if (tot == sendBetsSecond && !sentStatusFlag)
 				{
 					sendFlag = true;
 					sentStatusFlag = true;
@@ -1788,7 +1788,7 @@ public class DCTimerGameLogic : DCGameManager
         	}
        		 return isMaxreached;
     }
- 	private bool isStriaghtPlayReached()
+ 	private bool canDoubleStraightBets()
  	{
 		bool isokay = true;
 		for(int i=0;i<this.doublearrbets.Length && isokay;i++)
@@ -1824,7 +1824,7 @@ public class DCTimerGameLogic : DCGameManager
 			ShowAlert("Please Click on Rebet button");
 			return;
 		}
-		if(!isStriaghtPlayReached())
+		if(!canDoubleStraightBets())
 		{
 			ShowAlert("Max Straight Bet Reached ");
 			return;

@@ -43,7 +43,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
     public ERBaseRotationMiniTimer innerWheel; //Inner wheel chord image
     public ERBaseRotationMiniTimer baseWheel; //Base wheel image
     private string winAmt = "0"; //win amount
-    private int deltatime = 37;
+    private int sendBetsSecond = 37;
     private ERShowResultsMiniTimer results;
     public GameObject clearButton;
     public GameObject rebetButton;
@@ -170,7 +170,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
     LinkedList<string> handslist = new LinkedList<string>();
     public Button ButtonHistory;
     public Button ButtonRules;
-    bool ramram = true;
+    bool clockRunning = true;
     public bool isWheelRotating = false;
     public GameObject m_CUICamera;
     /// <summary>
@@ -389,7 +389,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
             sfxServer.Send(new ExtensionRequest("sitidle", obj));
             sfxServer.Send(new LeaveRoomRequest());
             iswheeltime = true;
-            ramram1 = true;
+            sitIdleSent = true;
 
 
         }
@@ -411,12 +411,12 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
             obj.PutInt("clockvalue", (int)tot);
             sfxServer.Send(new ExtensionRequest("sitidle", obj));
 
-            ramram1 = true;
+            sitIdleSent = true;
         }
     }
     bool paused = false, ispaused = false,isfocused=false,iswheeltime=false;
     DateTime sdt, edt;
-    bool ramram1 = false;
+    bool sitIdleSent = false;
     int pauseElaps = 0, idleTime = 0, correction = 0;
 
     void OnApplicationFocus(bool focusStatus)
@@ -429,7 +429,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
 
         // Resuming after a pause during the spin cannot rebuild the wheel state, so the client
         // rejoins the last room and reloads the screen.
-        if ((bIsWheelRotating && isfocused && ramram1) || (iswheeltime && isfocused && ramram1))
+        if ((bIsWheelRotating && isfocused && sitIdleSent) || (iswheeltime && isfocused && sitIdleSent))
         {
             bIsWheelRotating = false;
             sfxServer.Send(new ExtensionRequest("sitactive", new SFSObject()));
@@ -437,12 +437,12 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
             ShowTweenLabel("\tPlease wait\n refreshing the screen");
 
             iswheeltime = false;
-            ramram1 = false;
+            sitIdleSent = false;
 
         }
-        else if (isfocused && ramram1)
+        else if (isfocused && sitIdleSent)
         {
-            ramram = false;
+            clockRunning = false;
             edt = System.DateTime.Now;
             idleTime = (int)(edt - sdt).TotalSeconds;
             // The clock is moved forward by the time spent paused. For example, pauseElaps 10 and
@@ -450,7 +450,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
             // second.
             networkManager.setMiniTimerValue(correction + pauseElaps + idleTime-1);
             tot = ((int)(NetworkManager.st.ElapsedMilliseconds / 1000)) + networkManager.getTimeValue;
-            ramram = true;
+            clockRunning = true;
             sentStatusFlag = false;
             sfxServer.Send(new ExtensionRequest("sitactive", new SFSObject()));
             ShowTweenLabel1("\tPlease wait\n ");
@@ -491,8 +491,8 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                 if (isRefreshChips) { stopBlinkRefresh(); }
 
             }
-            ramram = true;
-            ramram1 = false;
+            clockRunning = true;
+            sitIdleSent = false;
         }
         #endregion
     }
@@ -627,9 +627,9 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
     }
     void FixedUpdate()
     {
-        // networkManager.waitFlag gates the whole timer. ramram is cleared while
+        // networkManager.waitFlag gates the whole timer. clockRunning is cleared while
         // OnApplicationFocus rewrites the clock, so this loop does not act on a half-updated tot.
-        if (ramram&& networkManager.waitFlag)
+        if (clockRunning&& networkManager.waitFlag)
         {
             #region Timer
 
@@ -650,9 +650,9 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
             }
             else
             {
-                // deltatime is 37. At tot 37 the bets are sent once per round, and sentStatusFlag
+                // sendBetsSecond is 37. At tot 37 the bets are sent once per round, and sentStatusFlag
                 // stops a resend on later frames that still read 37.
-                if (tot == deltatime && !sentStatusFlag)
+                if (tot == sendBetsSecond && !sentStatusFlag)
                 {
                     sendFlag = true;
                     sentStatusFlag = true;
@@ -1934,7 +1934,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
     /// <summary>
     /// Returns false if doubling would push any single number past STRAIGHTMAX.
     /// </summary>
-    private bool isStriaghtPlayReached()
+    private bool canDoubleStraightBets()
     {
         bool result = true;
         for (int i = 0; i < doublearrbets.Length && result; i++)
@@ -1964,7 +1964,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
             ShowTweenLabel("Accept Refresh Amount");
             return;
         }
-        if (!isStriaghtPlayReached())
+        if (!canDoubleStraightBets())
         {
             ShowTweenLabel("Max Straight Bet Reached ");
             return;

@@ -35,7 +35,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 	private string winAmt="0";
 	public ERBaseRotationTimer innerWheel;
 	public ERBaseRotationTimer baseWheel;
-	private int deltatime = 43;
+	private int sendBetsSecond = 43;
 	private int totalTimer = 50;
 	private int redZone = 40;
 	private bool bIsInitbet = true;
@@ -52,7 +52,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 	private double OUTSTRAIGHTMAX=50000;
 	LinkedList<String> pr = new LinkedList<String>();
 	LinkedList<String> handslist = new LinkedList<String> ();
-	bool ramram = true;
+	bool clockRunning = true;
 	/// <summary>
 	/// ERShowResults script
 	/// </summary>
@@ -228,7 +228,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 	bool iswheeltime=false;
 	private DateTime sdt;
 	private DateTime edt;
-	bool ramram1 = false;
+	bool sitIdleSent = false;
 
 	private int pauseElaps=0;
 	private int idleTime=0;
@@ -477,7 +477,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 			sfxServer.Send(new ExtensionRequest("sitidle",obj));
 			sfxServer.Send(new LeaveRoomRequest());
 			iswheeltime = true;
-			ramram1 = true;
+			sitIdleSent = true;
 		}
 		else if(paused)
 		{
@@ -494,7 +494,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 			ButtonRules.interactable=false;
 			obj.PutInt("clockvalue",(int)tot);
 			sfxServer.Send(new ExtensionRequest("sitidle",obj));
-			ramram1 = true;
+			sitIdleSent = true;
 		}
 		
 	}
@@ -506,15 +506,15 @@ public class ERGameLogicTimer : ERGameManagerTimer
 		
 		isfocused = focusStatus;
 		// Resume after a pause that left the room: rejoin instead of replaying time.
-		if ((bIsWheelRotating && isfocused && ramram1)  || (iswheeltime && isfocused && ramram1)) {
+		if ((bIsWheelRotating && isfocused && sitIdleSent)  || (iswheeltime && isfocused && sitIdleSent)) {
 			bIsWheelRotating=false;
 			sfxServer.Send (new ExtensionRequest ("sitactive", new SFSObject ()));
 			networkManager.LastJoinRoom ();
 			ShowTweenLabel ("	Please wait\n refreshing the screen");
 			iswheeltime = false;
-			ramram1 = false;
-		} else if (isfocused && ramram1) {
-			ramram = false;
+			sitIdleSent = false;
+		} else if (isfocused && sitIdleSent) {
+			clockRunning = false;
 			edt = DateTime.Now;
 			// Time spent paused is added back so the local clock catches up. Example: paused at
 			// second 20 for 15 seconds, the clock resumes near 35 after correction. The -1 offsets
@@ -522,7 +522,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 			idleTime = (int)((edt - sdt).TotalSeconds);
 			networkManager.setLucky36TimerValue (correction + pauseElaps + idleTime - 1);
 			tot = (int)(NetworkManager.st.ElapsedMilliseconds / 1000) + networkManager.getTimeValue;
-			ramram = true;
+			clockRunning = true;
 			sentStatusFlag = false;
 			sfxServer.Send (new ExtensionRequest ("sitactive", new SFSObject ()));
 			ShowTweenLabel1 ("	Please wait\n ");
@@ -556,8 +556,8 @@ public class ERGameLogicTimer : ERGameManagerTimer
 					stopBlinkRefresh();
 				}
 			}
-			ramram = true;
-			ramram1 = false;
+			clockRunning = true;
+			sitIdleSent = false;
 		}
 		
 	}
@@ -697,7 +697,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 	/// </summary>
 	void FixedUpdate()
 	{
-		if (ramram && networkManager.waitFlag) {
+		if (clockRunning && networkManager.waitFlag) {
 			int val = correction + (int)(NetworkManager.st.ElapsedMilliseconds / 1000);
 			networkManager.setLucky36TimerValue (val);
 			val = correction + (int)(NetworkManager.st.ElapsedMilliseconds / 1000);
@@ -707,15 +707,15 @@ public class ERGameLogicTimer : ERGameManagerTimer
 			if (baseWheel.getFinalRotationFlag ()) {
 				baseWheel.setFinalRotationFlag (false);
 			}
-			// The tick right after tot reaches the timer end value is skipped, so the deltatime
+			// The tick right after tot reaches the timer end value is skipped, so the sendBetsSecond
 			// send check cannot fire in that same pass.
 			if (totInitFlag) {
 				totInitFlag = false;
 			} else {
-				// Bets go to the server once per round, on the tick where tot equals deltatime
+				// Bets go to the server once per round, on the tick where tot equals sendBetsSecond
 				// (43). sentStatusFlag blocks repeats until it is cleared near the end of the
 				// round or on resume.
-				if (tot == deltatime && !sentStatusFlag) {
+				if (tot == sendBetsSecond && !sentStatusFlag) {
 					sendFlag = true;
 					sentStatusFlag = true;
 					bIsWheelRotating = false;
@@ -1864,7 +1864,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 	/// Returns true while doubling is allowed, meaning no number's tracked stake would exceed
 	/// STRAIGHTMAX after doubling. DoubleBet refuses when this is false.
 	/// </summary>
-	private bool isStriaghtPlayReached(){
+	private bool canDoubleStraightBets(){
 		bool isDoubleable = true;
 		for (int i=0; i<doublearrbets.Length && isDoubleable;i++){
 			if(doublearrbets[i]+doublearrbets[i] > STRAIGHTMAX){
@@ -1907,7 +1907,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 			return;
 		}
 		
-		if(!isStriaghtPlayReached()){
+		if(!canDoubleStraightBets()){
 			ShowTweenLabel("Max Straight Bet Reached ");
 			return;
 		}

@@ -40,7 +40,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 	/// Second of the round at which FixedUpdate raises sendFlag, so bets are sent at tot == 27,
 	/// inside the last six seconds where betting is already closed.
 	/// </summary>
-	private int deltatime=27;
+	private int sendBetsSecond=27;
 	/// <summary>
 	/// While true, an empty table still sends an "MD" request at send time; ClearAllBetOnTable sets
 	/// it back to true.
@@ -375,8 +375,8 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 	private bool iswheeltime = false;
 	DateTime sdt;
 	DateTime edt;
-	private bool ramram = true;
-	private bool ramram1 = false;
+	private bool clockRunning = true;
+	private bool sitIdleSent = false;
 	private int pauseElaps =0;
 	private int idleTime = 0;
 	private static Dictionary<string,int> lb;
@@ -396,7 +396,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 			sfxServer.Send (new ExtensionRequest ("sitidle", sfso));
 			sfxServer.Send (new LeaveRoomRequest ());
 			iswheeltime = true;
-			ramram1 = true;
+			sitIdleSent = true;
 		} else if (paused) {
 			pauseElaps = (int)(NetworkManager.st.ElapsedMilliseconds/1000);
 			sdt = System.DateTime.Now;
@@ -411,7 +411,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 			sfso.PutInt ("clockvalue", ((int)tot));
 			sfxServer.Send (new ExtensionRequest ("sitidle", sfso));
 
-			ramram1 = true;
+			sitIdleSent = true;
 		}
 
 	}
@@ -423,19 +423,19 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 		
 		// Resuming after a pause that left the room: rejoins the last room instead of correcting
 		// the clock.
-		if ((bIsWheelRotating && isfocused && ramram1) || (iswheeltime && isfocused && ramram1)) {
+		if ((bIsWheelRotating && isfocused && sitIdleSent) || (iswheeltime && isfocused && sitIdleSent)) {
 			bIsWheelRotating = false;
 			SFSObject sfso = new SFSObject();
 			sfxServer.Send(new ExtensionRequest("sitactive",sfso));
 			networkManager.LastJoinRoom();
 			ShowTweenLabel("	Please wait\n refreshing the screen");
 			iswheeltime =false;
-			ramram1 =false;
+			sitIdleSent =false;
 			
 		} else 
 		
-		if (isfocused && ramram1) {
-			ramram =false;
+		if (isfocused && sitIdleSent) {
+			clockRunning =false;
 			edt = System.DateTime.Now;
 			// Seconds spent paused, measured with wall-clock time and added to the time offset so
 			// tot moves on past the time the app was away.
@@ -444,7 +444,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 			// The -1 takes one second off the rebuilt offset.
 			networkManager.setTimeValue12(correction + pauseElaps + idleTime -1);
 			tot = (int)(NetworkManager.st.ElapsedMilliseconds/1000) + networkManager.getTimeValue;
-			ramram =true;
+			clockRunning =true;
 			sentStatusFlag = false;
 			sfxServer.Send( new ExtensionRequest( "sitactive", new SFSObject() ) );
 			ShowTweenLabel1("	Please wait\n ");
@@ -484,8 +484,8 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 				}
 
 			}
-			ramram = true;
-			ramram1 = false;
+			clockRunning = true;
+			sitIdleSent = false;
 			
 		}
 
@@ -596,7 +596,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 	/// to Specialroulette12value for the spin.
 	/// </summary>
 	void FixedUpdate() {
-		if(ramram && networkManager.waitFlag){
+		if(clockRunning && networkManager.waitFlag){
 		int temp = correction + (int)(NetworkManager.st.ElapsedMilliseconds/1000);
 		networkManager.setTimeValue12(temp);
 		temp = correction + (int)(NetworkManager.st.ElapsedMilliseconds/1000);
@@ -610,7 +610,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 		} else {
 			// Fires once per round; sentStatusFlag keeps the bets from being sent again in the
 			// same round.
-			if (tot == deltatime  && !sentStatusFlag) {
+			if (tot == sendBetsSecond  && !sentStatusFlag) {
 				sendFlag = true;
 				sentStatusFlag = true;
 				bIsWheelRotating = false;
@@ -1871,7 +1871,7 @@ public bool isAnyBetReachedMaxBet() {
 /// <summary>
 /// Returns false when doubling would take any number past STRAIGHTMAX.
 /// </summary>
-private bool isStriaghtPlayReached() {
+private bool canDoubleStraightBets() {
 	bool isReached = true;
 	for ( int i = 0; i < doublearrbets.Length && isReached; i++ )
 	{
@@ -1909,7 +1909,7 @@ public void DoubleBet() {
 		return;
 	}
 
-	if(!isStriaghtPlayReached()){
+	if(!canDoubleStraightBets()){
 		ShowTweenLabel("Max Straight Bet Reached ");
 		return;
 	}

@@ -32,7 +32,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
     private double dBalance;
     private double fractdBalance;
     private string winAmt = "0";
-    private int deltatime = 33;
+    private int sendBetsSecond = 33;
 
     public SpAm18MiniTimerBaseRotation innerWheel;//this is the small wheel that is rotating in the center of the table.
     public SpAm18MiniTimerBaseRotation baseWheel;
@@ -104,7 +104,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
     double OUTSTRAIGHTMAX =45000;
 
 
-    private bool ramram = true;
+    private bool clockRunning = true;
     GameObject[] m_gDisableClick;
     GameObject[] m_gBetRegion;
     /// <summary>
@@ -133,7 +133,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
     private bool iswheeltime;
     private DateTime sdt;
     private DateTime edt;
-    private bool ramram1;
+    private bool sitIdleSent;
     private int pauseElaps;
     private int idleTime;
     private int correction;
@@ -409,7 +409,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
             sfxServer.Send(new ExtensionRequest("sitidle", sfsObject));
             sfxServer.Send(new LeaveRoomRequest());
             this.iswheeltime = true;
-            this.ramram1 = true;
+            this.sitIdleSent = true;
 
         }
         else if (paused)
@@ -428,7 +428,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
             ButtonRules.interactable = false;
             sfsObject.PutInt("clockvalue", (int)tot);
             sfxServer.Send(new ExtensionRequest("sitidle", sfsObject));
-            ramram1 = true;
+            sitIdleSent = true;
         }
 
     }
@@ -436,7 +436,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
     bool ispaused = false;
     bool isfocused = false;
     /// <summary>
-    /// Resume handling pairs with OnApplicationPause through ramram1, so it only runs once per
+    /// Resume handling pairs with OnApplicationPause through sitIdleSent, so it only runs once per
     /// pause.
     /// </summary>
     void OnApplicationFocus(bool focusStatus)
@@ -448,23 +448,23 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
 
         // A pause that left the room rejoins it and rebuilds the screen, instead of trying to
         // catch up the clock.
-        if ((bIsWheelRotating && isfocused && ramram1) || (iswheeltime && isfocused && ramram1))
+        if ((bIsWheelRotating && isfocused && sitIdleSent) || (iswheeltime && isfocused && sitIdleSent))
         {
             bIsWheelRotating = false;
             sfxServer.Send(new ExtensionRequest("sitactive", new SFSObject()));
             this.networkManager.LastJoinRoom();
             ShowTweenLabel("\tPlease wait\n refreshing the screen");
             this.iswheeltime = false;
-            ramram1 = false;
+            sitIdleSent = false;
            
           
         }
-        else if (isfocused && ramram1)
+        else if (isfocused && sitIdleSent)
         {
 
-                // ramram is cleared so FixedUpdate does not overwrite the clock while it is being
+                // clockRunning is cleared so FixedUpdate does not overwrite the clock while it is being
                 // recomputed.
-                ramram = false;
+                clockRunning = false;
                 edt = DateTime.Now;
                 // Seconds spent in the background. The clock is pushed forward by it, e.g. 10 s at
                 // pause plus 25 s idle gives 34 after the -1 adjustment (with zero correction).
@@ -472,7 +472,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                 networkManager.setMiniTimerValue(correction + pauseElaps + idleTime - 1);
 
                 tot = (int)(NetworkManager.st.ElapsedMilliseconds / 1000) + networkManager.getTimeValue;
-                ramram = true;
+                clockRunning = true;
                 sentStatusFlag = false;
                 sfxServer.Send(new ExtensionRequest("sitactive", new SFSObject()));
 
@@ -519,8 +519,8 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                         stopBlinkRefresh();
                     }
                 }
-                ramram = true;
-                ramram1 = false;
+                clockRunning = true;
+                sitIdleSent = false;
            
         }
     }
@@ -682,7 +682,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
     /// </summary>
     void FixedUpdate()
     {
-        if (this.ramram && networkManager.waitFlag)
+        if (this.clockRunning && networkManager.waitFlag)
         {
             int timeValue1 = correction + (int)(NetworkManager.st.ElapsedMilliseconds / 1000);
             networkManager.setMiniTimerValue(timeValue1);
@@ -703,7 +703,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
             else
             {
                 // At 33 s the bets are sent, once per round.
-                if (tot == deltatime && (!sentStatusFlag))
+                if (tot == sendBetsSecond && (!sentStatusFlag))
                 {
                     sendFlag = true;
                     sentStatusFlag = true;
@@ -2078,7 +2078,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
     /// <summary>
     /// Returns true while every number's stake can still double within STRAIGHTMAX.
     /// </summary>
-    private bool isStriaghtPlayReached()
+    private bool canDoubleStraightBets()
     {
         bool flag = true;
         for (int i = 0; i < doublearrbets.Length && flag; i++)
@@ -2119,7 +2119,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
            ShowTweenLabel("Some Bets Will Reach MaxBet Limit, While Doing Double");
             return;
         }
-        if (!isStriaghtPlayReached())
+        if (!canDoubleStraightBets())
         {
             ShowTweenLabel("Max Straight Bet Reached ");
 

@@ -62,7 +62,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
     /// This is the second of the countdown at which the bets are sent to the server, once per
     /// round, guarded by sentStatusFlag.
     /// </summary>
-    private int deltatime = 54;
+    private int sendBetsSecond = 54;
 
     private GameObject pinkCircle;
     private System.Threading.Timer t;
@@ -149,7 +149,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
     BingoAtlas bingoAtlas;
     public GameObject m_gWheelCam;
     ZoomLatest m_oZoom;
-    bool ramram = true, refreshatend = false;
+    bool clockRunning = true, refreshatend = false;
 
     public GameObject m_gUICam;
     bool paused=false;
@@ -158,7 +158,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
     private bool iswheeltime;
     private System.DateTime sdt;
     private System.DateTime edt;
-    private bool ramram1 = false;
+    private bool sitIdleSent = false;
     private int pauseElaps;
     private int idleTime;
     private int correction;
@@ -402,7 +402,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
             sfxServer.Send(new Sfs2X.Requests.ExtensionRequest("sitidle", sfsObject));
             sfxServer.Send(new Sfs2X.Requests.LeaveRoomRequest());
             iswheeltime = true;
-            ramram1 = true;
+            sitIdleSent = true;
         } else if (paused) {
             // These are the stopwatch seconds at pause time. They are used on focus together with
             // the wall-clock idle seconds.
@@ -419,12 +419,12 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
 
             // Send extension request
             sfxServer.Send(new Sfs2X.Requests.ExtensionRequest("sitidle", sfsObject));
-            ramram1 = true;
+            sitIdleSent = true;
         }
     }
     /// <summary>
     /// This undoes what OnApplicationPause set up, and does nothing unless a pause was recorded
-    /// (ramram1).
+    /// (sitIdleSent).
     /// </summary>
     void OnApplicationFocus(bool focusStatus)
     {
@@ -433,7 +433,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
         isfocused = focusStatus;
         // When the room was left during the spin, the last room is rejoined and the screen
         // rebuilt, instead of resuming the clock.
-        if (bIsWheelRotating && isfocused && ramram1 || iswheeltime && isfocused && ramram1)
+        if (bIsWheelRotating && isfocused && sitIdleSent || iswheeltime && isfocused && sitIdleSent)
         {
             bIsWheelRotating = false;
             // Send extension request
@@ -441,21 +441,21 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
             networkManager.LastJoinRoom();
             ShowTweenLabel("\tPlease wait\n refreshing the screen");
             iswheeltime = false;
-            ramram1 = false;
+            sitIdleSent = false;
             
         }
-        else if (isfocused && ramram1)
+        else if (isfocused && sitIdleSent)
         {
             // FixedUpdate is held off while the time offset is recomputed, so it does not read a
             // half-updated tot.
-            ramram = false;
+            clockRunning = false;
             edt = System.DateTime.Now;
             idleTime = (int)((edt - sdt).TotalSeconds);
             // The new offset is the pause point plus the real seconds spent away, minus one. For
             // example, paused at 30 and away 12 seconds gives an offset of 41, before correction.
             networkManager.setTimeValue(correction + pauseElaps + idleTime - 1);
             tot = (int)(NetworkManager.st.ElapsedMilliseconds / 1000) + networkManager.getTimeValue;
-            ramram = true;
+            clockRunning = true;
 
             sentStatusFlag = false;
             sfxServer.Send(new Sfs2X.Requests.ExtensionRequest("sitactive", new Sfs2X.Entities.Data.SFSObject()));
@@ -502,8 +502,8 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
 					stopBlinkRefresh ();
 				}
             }
-            ramram = true;
-            ramram1 = false;
+            clockRunning = true;
+            sitIdleSent = false;
         }
     }
     void initmaxbets()
@@ -618,12 +618,12 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
     }
     /// <summary>
     /// Drives the round clock. tot is the second within the cycle: 0 to 60 is the betting
-    /// countdown, and 60 up to Amtimervalue is the spin. It runs only while ramram is set, which is
+    /// countdown, and 60 up to Amtimervalue is the spin. It runs only while clockRunning is set, which is
     /// cleared while the clock is rebuilt after a pause.
     /// </summary>
     void FixedUpdate()
     {
-        if (ramram && networkManager.waitFlag)
+        if (clockRunning && networkManager.waitFlag)
         {
             int ev = (int)(NetworkManager.st.ElapsedMilliseconds / 1000)+correction;
             networkManager.setTimeValue(ev);
@@ -642,9 +642,9 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                 totInitFlag = false;
             }
             else { 
-                // When tot reaches deltatime, the bets are sent once. sendFlag is consumed further
+                // When tot reaches sendBetsSecond, the bets are sent once. sendFlag is consumed further
                 // down in this same step.
-                if (tot == deltatime && !sentStatusFlag)
+                if (tot == sendBetsSecond && !sentStatusFlag)
                 {
                     sendFlag = true;
                     sentStatusFlag = true;
@@ -1886,7 +1886,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
     /// Returns false when doubling any pocket would pass STRAIGHTMAX. For example, a pocket at 2600
     /// would become 5200 and blocks the double.
     /// </summary>
-    private bool isStriaghtPlayReached()
+    private bool canDoubleStraightBets()
     {
         bool flag = true;
         for (int i = 0; i < doublearrbets.Length&& flag; i++)
@@ -1920,7 +1920,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
         else if (isAnyBetReachedMaxBet()) {
             ShowTweenLabel("Some Bets Will Reach MaxBet Limit, While Doing Double");
         }
-        else if (!isStriaghtPlayReached())
+        else if (!canDoubleStraightBets())
         {
             ShowTweenLabel("Max Straight Bet Reached ");
         }

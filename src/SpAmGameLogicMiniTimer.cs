@@ -37,7 +37,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
     public bool bIsSpAmRoulette = false;
     public string num = "0";
     string winAmt = "0";
-    int deltatime = 37;
+    int sendBetsSecond = 37;
     bool bIsInitbet = true, bIsnewBet = true;
     GameObject pinkCircle;
     System.Threading.Timer t;
@@ -312,7 +312,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
     bool iswheeltime = false;
     private int idleTime;
     private int correction = 0;
-    bool ramram1 = false;
+    bool sitIdleSent = false;
     public Text hid;
     public Transform ChipObj;
     public GameObject otherScript;
@@ -334,7 +334,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
             sfxServer.Send(new ExtensionRequest("sitidle", p1));
             sfxServer.Send(new LeaveRoomRequest());
             iswheeltime = true;
-            ramram1 = true;
+            sitIdleSent = true;
         }
         else if (paused)
         {
@@ -350,7 +350,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
             ButtonRules.interactable = false;
             p1.PutInt("clockvalue", (int)tot);
             sfxServer.Send(new ExtensionRequest("sitidle", p1));
-            ramram1 = true;
+            sitIdleSent = true;
         }
 
 
@@ -367,25 +367,25 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
         ShowTweenLabel1("\tPlease wait\n ");
         isfocused = focusStatus;
 
-        if (bIsWheelRotating && isfocused && ramram1 == true || iswheeltime && isfocused && ramram1 == true)
+        if (bIsWheelRotating && isfocused && sitIdleSent == true || iswheeltime && isfocused && sitIdleSent == true)
         {
             bIsWheelRotating = false;
             sfxServer.Send(new ExtensionRequest("sitactive", new SFSObject()));
             networkManager.LastJoinRoom();
             ShowTweenLabel("\tPlease wait\n refreshing the screen");
             iswheeltime = false;
-            ramram1 = false;
+            sitIdleSent = false;
         }
-        else if (isfocused && ramram1 == true)
+        else if (isfocused && sitIdleSent == true)
         {
-            ramram = false;
+            clockRunning = false;
             edt = System.DateTime.Now;
             idleTime = (int)(edt - sdt).TotalSeconds;
             // The -1 offsets the whole-second truncation of both the pause start and the idle
             // duration.
             networkManager.setMiniTimerValue(correction + pauseElaps + idleTime - 1);
             tot = (int)(NetworkManager.st.ElapsedMilliseconds / 1000) + networkManager.getTimeValue;
-            ramram = true;
+            clockRunning = true;
             sentStatusFlag = false;
             sfxServer.Send(new ExtensionRequest("sitactive", new SFSObject()));
             ShowTweenLabel1("\tPlease wait\n ");
@@ -423,8 +423,8 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
                     stopBlinkRefresh();
                 }
             }
-            ramram = true;
-            ramram1 = false;
+            clockRunning = true;
+            sitIdleSent = false;
         }
     }
 
@@ -552,7 +552,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
     /// </summary>
     void FixedUpdate()
     {
-        if (ramram && networkManager.waitFlag)
+        if (clockRunning && networkManager.waitFlag)
         {
             int f0 = correction + (int)(NetworkManager.st.ElapsedMilliseconds / 1000);
             networkManager.setMiniTimerValue(f0);
@@ -570,10 +570,10 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
             }
             else
             {
-                // The bets are sent once when tot reaches deltatime. sentStatusFlag stops a second
+                // The bets are sent once when tot reaches sendBetsSecond. sentStatusFlag stops a second
                 // send while tot stays on that value across several frames, and it is reset near
                 // the end of the round.
-                if (tot == deltatime && !sentStatusFlag)
+                if (tot == sendBetsSecond && !sentStatusFlag)
                 {
                     sendFlag = true;
                     sentStatusFlag = true;
@@ -1309,7 +1309,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
     }
 
 
-    bool ramram = true;
+    bool clockRunning = true;
 
     public void AddChip2()
     {
@@ -1799,7 +1799,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
     /// Returns false, meaning a double is blocked, as soon as any number would exceed STRAIGHTMAX
     /// after doubling.
     /// </summary>
-    private bool isStriaghtPlayReached()
+    private bool canDoubleStraightBets()
     {
         bool flag = true;
 
@@ -1843,7 +1843,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
                 }
                 else
                 {
-                    if (!isStriaghtPlayReached())
+                    if (!canDoubleStraightBets())
                     {
                         ShowTweenLabel("Max Straight Bet Reached ");
                     }

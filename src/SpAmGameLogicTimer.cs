@@ -47,10 +47,10 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 	private double arrivedBalance;
 	private string winAmt = "0";
 	/// <summary>
-	/// Second of the round at which the bets are sent. The betting window ends at deltatime + 6 =
+	/// Second of the round at which the bets are sent. The betting window ends at sendBetsSecond + 6 =
 	/// 60.
 	/// </summary>
-	private int deltatime = 54;
+	private int sendBetsSecond = 54;
 	public Transform ballPosition;
 	private bool individualMaxFlag = false;
 	private bool totalMaxFlag = false;
@@ -391,9 +391,9 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 
 	bool paused, ispaused,isfocused,iswheeltime;
 	DateTime sdt, edt;
-	bool ramram1 = false;
+	bool sitIdleSent = false;
 	int pauseElaps, idleTime, correction;
-	bool ramram = true;
+	bool clockRunning = true;
 
 	/// <summary>
 	/// Going to the background during a spin, or at second 60 or later, sends "sitidle" and leaves
@@ -410,7 +410,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 			sfxServer.Send (new ExtensionRequest ("sitidle", param));
 			sfxServer.Send (new LeaveRoomRequest ());
 			iswheeltime = true;
-			ramram1 = true;
+			sitIdleSent = true;
 		}
 		else if (paused == true)
 		{
@@ -426,7 +426,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 			ButtonRules.interactable = false;
 			param.PutInt ("clockvalue", (int)tot);
 			sfxServer.Send (new ExtensionRequest ("sitidle", param));
-			ramram1 = true;
+			sitIdleSent = true;
 		}
 	}
 
@@ -441,24 +441,24 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 		isfocused = focusStatus;
 		ShowTweenLabel1 ("	Please wait\n ");
 		isfocused = focusStatus;
-		if (bIsWheelRotating == true && isfocused == true && ramram1 == true || iswheeltime == true && isfocused == true && ramram1 == true)
+		if (bIsWheelRotating == true && isfocused == true && sitIdleSent == true || iswheeltime == true && isfocused == true && sitIdleSent == true)
 		{
 			bIsWheelRotating = false;
 			sfxServer.Send (new ExtensionRequest ("sitactive", new SFSObject ()));
 			networkManager.LastJoinRoom ();
 			ShowTweenLabel ("	Please wait\n refreshing the screen");
 			iswheeltime = false;
-			ramram1 = false;
+			sitIdleSent = false;
 		}
-		else if (isfocused == true && ramram1 == true)
+		else if (isfocused == true && sitIdleSent == true)
 		{
-			// ramram stops FixedUpdate from driving the clock while it is being rebuilt.
-			ramram = false;
+			// clockRunning stops FixedUpdate from driving the clock while it is being rebuilt.
+			clockRunning = false;
 			edt = DateTime.Now;
 			idleTime = (int)(edt - sdt).TotalSeconds;
 			networkManager.setTimeValue (correction + pauseElaps + idleTime - 1);
 			tot = (int)(NetworkManager.st.ElapsedMilliseconds / 1000) + networkManager.getTimeValue;
-			ramram = true;
+			clockRunning = true;
 			sentStatusFlag = false;
 			sfxServer.Send (new ExtensionRequest ("sitactive", new SFSObject ()));
 			ShowTweenLabel1 ("	Please wait\n ");
@@ -500,8 +500,8 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 				}
 			}
 
-			ramram = true;
-			ramram1 = false;
+			clockRunning = true;
+			sitIdleSent = false;
 		}
 	}
 
@@ -621,7 +621,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 	/// </summary>
 	void FixedUpdate ()
 	{
-		if (ramram == true && networkManager.waitFlag == true)
+		if (clockRunning == true && networkManager.waitFlag == true)
 		{
 			int value = correction + (int)(NetworkManager.st.ElapsedMilliseconds / 1000);
 			networkManager.setTimeValue (value);
@@ -643,7 +643,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 			{
 				// The equality test fires once per round. sentStatusFlag stops it from firing
 				// again in the same second.
-				if (tot == deltatime && !sentStatusFlag)
+				if (tot == sendBetsSecond && !sentStatusFlag)
 				{
 					sendFlag = true;
 					sentStatusFlag = true;
@@ -683,11 +683,11 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 			// totflag false means the betting window is open. It is set true at second 60.
 			if (networkManager.totflag == false)
 			{
-				if (tot >= 0 && tot <= deltatime + 6)
+				if (tot >= 0 && tot <= sendBetsSecond + 6)
 				{
 					// Remaining seconds decide the ring colour: more than 25 is green, 11 to 25 is
 					// yellow, and 10 or fewer is red with no more bets.
-					if (deltatime + 6 - tot <= 25 && deltatime + 6 - tot > 10)
+					if (sendBetsSecond + 6 - tot <= 25 && sendBetsSecond + 6 - tot > 10)
 					{
 						if (!ButtonHistory.interactable)
 						{
@@ -697,7 +697,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 						betAcceptFlag = true;
 						pinkCircle.GetComponent<Image> ().color = Color.yellow;
 					}
-					else if (deltatime + 6 - tot <= 10)
+					else if (sendBetsSecond + 6 - tot <= 10)
 					{
 						// On the first red tick, the previous result is pushed to the history
 						// strip and the result display is cleared.
@@ -729,14 +729,14 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 
 					// The ring drains as the window passes. For example, tot 30 gives 1 - 30/60 =
 					// 0.5.
-					pinkCircle.GetComponent<Image> ().fillAmount = 1 - (tot / (deltatime + 6));
+					pinkCircle.GetComponent<Image> ().fillAmount = 1 - (tot / (sendBetsSecond + 6));
 
-					if (tot == (deltatime + 6))
+					if (tot == (sendBetsSecond + 6))
 					{
 						networkManager.totflag = true;
 						betAcceptFlag = false;
 					}
-					TimerLabel.text = "Time Left: " + ((deltatime + 6) - tot);
+					TimerLabel.text = "Time Left: " + ((sendBetsSecond + 6) - tot);
 				}
 			}
 			else
@@ -1929,7 +1929,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 	/// <summary>
 	/// Returns false if doubling would push any single number over STRAIGHTMAX.
 	/// </summary>
-	private bool isStriaghtPlayReached()
+	private bool canDoubleStraightBets()
 	{
 		bool flag = true;
 		for (int i = 0; i < doublearrbets.Length && flag; i++)
@@ -1971,7 +1971,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 			return;
 		}
 	
-		if (!isStriaghtPlayReached ())
+		if (!canDoubleStraightBets ())
 		{
 			ShowTweenLabel ("Max Straight Bet Reached ");
 
