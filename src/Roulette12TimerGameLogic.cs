@@ -2100,7 +2100,7 @@ public void LevelSelect()
 	public int[] getnos(int bettype,int betpos){
 		
 		switch (bettype) {
-		case 0:{
+		case OTHERBETS:{
 			switch(betpos){
 			case 1:
 			case 4:
@@ -2120,11 +2120,11 @@ public void LevelSelect()
 				return null;
 			}
 		}
-		case 1:{
+		case STRAIGHT:{
 			int[] ret = new int[1];
 			ret[0] = betpos;
 			return ret;}
-		case 2:{
+		case SPLIT:{
 			int[] ret = new int[2];
 			// Split positions come in groups of three, and positions 10 and above map across rows
 			// with % 4, e.g. position 11 covers 4 and 5.
@@ -2152,7 +2152,7 @@ public void LevelSelect()
 			}
 		}
 			
-		case 3:{
+		case STREET:{
 			int[] ret = new int[3];
 			ret[0] = 3*betpos-2;
 			ret[1] = 3*betpos-1;
@@ -2160,7 +2160,7 @@ public void LevelSelect()
 			return ret;
 		}
 			
-		case 4:{
+		case CORNER:{
 			int[] i = new int[4]; 
 			if(betpos < 4){
 				i[0] = 3*betpos-2;
@@ -2177,7 +2177,7 @@ public void LevelSelect()
 			}
 			}
 			
-		case 5:{
+		case FIVE:{
 			switch(betpos){
 			case 2:
 				int[] ret = new int[]{0,1};
@@ -2202,7 +2202,7 @@ public void LevelSelect()
 			}
 			}
 			
-		case 7:{
+		case DOZEN:{
 			switch(betpos){
 			case 1:
 				int[] ret5 = new int[6];
@@ -2226,7 +2226,7 @@ public void LevelSelect()
 				return null;
 			}
 		}
-		case 8:{
+		case COLUMN:{
 			switch(betpos){
 			case 1:
 					int[] ret5 = new int[4];

@@ -2323,7 +2323,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
       
         switch (bettype)
         {
-            case 0://"other bets";
+            case OTHERBETS://"other bets";
                 switch (betpos)
                 {
 
@@ -2400,10 +2400,10 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                         }
                 }
 
-            case 1://"straight up";
+            case STRAIGHT://"straight up";
                 return new int[] { betpos};
 
-            case 2://"2 bets";
+            case SPLIT://"2 bets";
                 int[] temp0 = new int[2];
                 // Split positions in groups of 5 pick the row of the split; from 16 on the index
                 // is split into column and row. E.g. position 2 gives 4 and 7, position 16 gives 1
@@ -2440,14 +2440,14 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
 
                 }
 
-            case 3://"3 bets";
+            case STREET://"3 bets";
                 int[] temp1b = new int[3];
                 temp1b[0] = (3 * betpos) - 2;
                 temp1b[1] = (3 * betpos) - 1;
                 temp1b[2] = (3 * betpos);
                 return temp1b;
 
-            case 4://"4 bets street";
+            case CORNER://"4 bets";
 
                 int[] temp22 = new int[4];
                 // Corner positions 1 to 5 start at 3p-2, e.g. position 2 covers 4, 5, 7 and 8;
@@ -2470,7 +2470,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                 
                 return temp22;
                
-            case 5://"5 bets";
+            case FIVE://"5 bets";
                 switch (betpos)
                 {
 
@@ -2541,7 +2541,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
 
                 }
                 
-            case 6: //six bets
+            case LINE: //six bets
                 // Six-number line starting at row p, e.g. p = 2 covers 4 to 9.
                 int[] temp33 = new int[6];
                 temp33[0]=( 3 * betpos) - 2;
@@ -2552,7 +2552,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                 temp33[5]= 3 * betpos + 3;
                 return temp33;
 
-            case 7:
+            case DOZEN:
                 switch (betpos)
                 {
                     case 1://"1st Dozen";
@@ -2583,7 +2583,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                         return null;
                 }
 
-            case 8:
+            case COLUMN:
                 switch (betpos) 
                 {
                     case 1://"1st Column";

@@ -2113,7 +2113,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
     {
         switch (bettype)
         {
-            case OTHERBETS: // OTHERBETS
+            case OTHERBETS:
                 // Positions 1 to 6 of OTHERBETS each cover nine numbers. Position 1 gives
                 // 1,3,5,7,9,12,14,16,18, and position 2 gives the other nine of 1 to 18.
                 if (betpos == 1)
@@ -2193,12 +2193,12 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                 }
                 else return null;
 
-            case 1: // STRAIGHT
+            case STRAIGHT:
                 int[] tempStright = new int[1];
                 tempStright[0] = betpos;
                 return tempStright;
 
-            case 2: // SPLIT
+            case SPLIT:
                 int[] tempSplit=new int[2];
                 // Split positions come in groups of five by (betpos-1)/5. Groups 0 to 2 are
                 // vertical pairs three apart, and groups 3 to 5 (betpos 16..30) are horizontal
@@ -2237,7 +2237,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
 				// charged against pocket 0.
 				return tempSplit;
 
-            case 3: // STREET
+            case STREET:
                 int[] tempStreet = new int[3];
                 // Street n covers the row 3n-2..3n. For example, street 1 gives 1,2,3 and street 6
                 // gives 16,17,18.
@@ -2246,7 +2246,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                 tempStreet[2] = 3 * betpos;
                 return tempStreet;
 
-            case 4: // CORNER
+            case CORNER:
                 int[] tempCorner = new int[4];
                 // Corners 1 to 5 use the left two columns. For example, corner 1 gives 1,2,4,5.
                 if (betpos < 6)
@@ -2266,7 +2266,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                     tempCorner[3] = 3 * ((betpos + 1) % 6) + 3;
                 }
                 return tempCorner;
-            case 5: // FIVE
+            case FIVE:
                 switch (betpos){
                 case 1:
                     int[] tempFive1 = new int[2];
@@ -2334,7 +2334,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                 }
 				return null;
 
-            case 6: // LINE
+            case LINE:
                 int[] tempLine = new int[6];
                 // Line n covers two rows, 3n-2..3n+3. For example, line 1 gives 1..6.
                 tempLine[0] = 3 * betpos - 2;
@@ -2344,7 +2344,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                 tempLine[4] = 3 * betpos + 2;
                 tempLine[5] = 3 * betpos + 3;
                 return tempLine;
-            case 7: // DOZEN
+            case DOZEN:
                 switch (betpos)
                 {
                     case 1:
@@ -2377,7 +2377,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                 }
 				return null;
 
-            case 8: // COLUMN
+            case COLUMN:
                 switch (betpos)
                 {
                     case 1:

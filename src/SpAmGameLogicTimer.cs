@@ -2201,7 +2201,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 	{
 		switch (bettype)
 		{
-		case 0:
+		case OTHERBETS:
 			switch (betpos)
 			{
 			// Positions 1 and 2 are the two colours. h below 5 or from 9 to 13 gives odd numbers
@@ -2280,12 +2280,12 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 			}
 			break;
 
-		case 1:
+		case STRAIGHT:
 			int[] s =new int[1];
 			s[0] = betpos;
 			return s;
 
-		case 2:
+		case SPLIT:
 			int[] sp = new int[2];
 			// Positions 1 to 11 pair n with n+3 in the first row (position 1 gives 1 and 4).
 			// Positions 12 to 22 do the same in the second row (12 gives 2 and 5), and 23 to 33 in
@@ -2319,7 +2319,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 				return sp;
 			}
 
-		case 3:
+		case STREET:
 			// Position b covers 3b-2 to 3b. For example, 1 gives 1, 2 and 3.
 			int[] st = new int[3];
 			st [0] = 3 * betpos - 2;
@@ -2327,7 +2327,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 			st [2] = 3 * betpos;
 			return st;
 
-		case 4:
+		case CORNER:
 			int[] cr = new int[4];
 			// Below 12 the corner starts at row b in the first two rows (1 gives 1, 2, 4 and 5).
 			// From 12 up it starts at row (b+1)%12 in the upper two rows (12 gives 2, 3, 5 and 6).
@@ -2347,7 +2347,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 			}
 			return cr;
 
-		case 5:
+		case FIVE:
 			// Combinations of 0 and 00 (37) with the first numbers. Position 9 covers 0, 00, 1, 2
 			// and 3.
 			switch(betpos)
@@ -2418,7 +2418,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 			}
 			break;
 
-		case 6:
+		case LINE:
 			// Two streets. For example, position 1 covers 1 to 6.
 			int[] sl = new int[6];
 			sl [0] = 3 * betpos - 2;
@@ -2429,7 +2429,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 			sl [5] = 3 * betpos + 3;
 			return sl;
 
-		case 7:
+		case DOZEN:
 			// Dozens 1 to 12, 13 to 24 and 25 to 36.
 			switch(betpos)
 			{
@@ -2465,7 +2465,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 			}
 			break;
 
-		case 8:
+		case COLUMN:
 			// Columns are every third number, starting at 1, 2 or 3.
 			switch(betpos)
 			{
