@@ -943,8 +943,8 @@ public class DCTimerGameLogic : DCGameManager
 			{
 				if(checkNclearReBet())
 				{
-					totalBet = (double)prevBetTotal;
-					dBalance = (double)dBalance - totalBet;
+					totalBet = prevBetTotal;
+					dBalance = dBalance - totalBet;
 					bIsRebet = true;
 				}
 				prevBetTotal = 0;
@@ -1008,7 +1008,7 @@ public class DCTimerGameLogic : DCGameManager
 				balanceLabel.text = string.Empty + string.Format("{0:00.00}",(dBalance+fractdBalance));
 				
 				//Bet object
-				Transform chips = Instantiate(ChipObj) as Transform; //Bet chip gameObject
+				Transform chips = Instantiate(ChipObj); //Bet chip gameObject
 				chips.parent = GameObject.Find("BetRegion").transform;
 				chips.localScale = new Vector3(1.5f,1.5f,1.5f);
 				chips.position = _betCollider.bounds.center;
@@ -1081,7 +1081,7 @@ public class DCTimerGameLogic : DCGameManager
 			sfso = (SFSObject)allBets.GetSFSObject(i);
 			// Only the first entry that matches on both type and position is updated. Because of
 			// this, each position keeps a single allBets entry.
-			if((_betPos == (string)sfso.GetUtfString(betPosition)) && (_betType == (int)sfso.GetInt(betType)))
+			if((_betPos == sfso.GetUtfString(betPosition)) && (_betType == sfso.GetInt(betType)))
 			{
 				if(sfso.GetDouble(betAmount) == _maxBet || this.bIsTableMaxBetLimit)
 				{
@@ -1090,7 +1090,7 @@ public class DCTimerGameLogic : DCGameManager
 				}
 				double tempamt = amt;
 				prevbetamt = sfso.GetDouble(betAmount);
-				amt += (double)sfso.GetDouble(betAmount);
+				amt += sfso.GetDouble(betAmount);
 				// amt now holds the previous stake plus the new chip. For example, 40 already
 				// placed plus a 10 chip gives 50. The chip is checked against the table limit
 				// together with the current total, and that sum against the position maximum.
@@ -1649,7 +1649,7 @@ public class DCTimerGameLogic : DCGameManager
 					if(!bIsnewBet)
 					{
 						prevBetTotal = 0;
-						dBalance = (double)dBalance - totalBet;
+						dBalance = dBalance - totalBet;
 						bIsnewBet = true;
 						bIsRebetNSpinOn = false;
 						bIsRebet = true;
@@ -1777,7 +1777,7 @@ public class DCTimerGameLogic : DCGameManager
 			
             	sfsObj = (SFSObject)this.allBets.GetSFSObject(i);
            		double currentBetAmt = sfsObj.GetDouble(betAmount);
-           		double betMax = 0 + (int)sfsObj.GetInt(maxbetlimit);
+           		double betMax = sfsObj.GetInt(maxbetlimit);
             	// Doubling is refused if any position would go past its own maximum. betLimit
             	// keeps the first such maximum for the alert.
             	if (currentBetAmt + currentBetAmt > betMax)
@@ -1883,9 +1883,9 @@ public class DCTimerGameLogic : DCGameManager
 						// 300 with a maximum of 500 adds 200.
 						if(currentBetAmt + currentBetAmt >= allBetsInfo[i].maxBet)
 						{
-							tempAmt = (double)allBetsInfo[i].maxBet - currentBetAmt;
+							tempAmt = allBetsInfo[i].maxBet - currentBetAmt;
 							totalBet += tempAmt;
-							currentBetAmt = (double) allBetsInfo[i].maxBet;
+							currentBetAmt = allBetsInfo[i].maxBet;
 							dBalance -= tempAmt;
 							if(dBalance < 0)
 							{

@@ -745,7 +745,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                     }
                     // The countdown ring drains across the 40 seconds. For example, tot 10 gives a
                     // fill of 0.75.
-                    pinkCircle.GetComponent<Image>().fillAmount = 1f - ((float)tot / 40f);
+                    pinkCircle.GetComponent<Image>().fillAmount = 1f - (tot / 40f);
                     if (tot == 40)
                     {
                         networkManager.totflag = true;

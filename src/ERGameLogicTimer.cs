@@ -1013,7 +1013,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 					updateBetamounts(betson,bet);
 					
 					balanceLabel.text = ""+ string.Format("{0:00.00}", (dBalance+fractdBalance));
-					Transform chipShwingTheBet = (Transform) Instantiate(ChipObj);
+					Transform chipShwingTheBet = Instantiate(ChipObj);
 					chipShwingTheBet.parent = GameObject.Find("BetRegion").transform;
 					chipShwingTheBet.localScale = new Vector3(1.5f,1.5f,1.5f);
 					chipShwingTheBet.position = _betCollider.bounds.center;
@@ -1664,7 +1664,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 			balanceLabel.text = ""+ string.Format("{0:00.00}", (dBalance+fractdBalance));
 
 			// Chips are hidden, not destroyed, so Rebet can show the same stakes again.
-			if((object)allBetsInfo!= null){
+			if(allBetsInfo!= null){
 				foreach (betInfo placed in allBetsInfo)
 				{
 					placed.chipsPlaced.gameObject.SetActive(false);
@@ -1749,7 +1749,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 			}
 		}
 		try{
-			if(allBets.Size()<=0 || (object)allBets==null){
+			if(allBets.Size()<=0 || allBets==null){
 				clearButton.SetActive(false);
 				doubleButton.SetActive(false);
 			}

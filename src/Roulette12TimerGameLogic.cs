@@ -289,7 +289,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 			Screen.SetResolution (Screen.currentResolution.width, Screen.currentResolution.height, true);
 		}catch(Exception){
 		}
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		results = GetComponent<Roulette12TimerShowResults>();
 		bingoAtlas = otherScript.GetComponent<BingoAtlas>();
@@ -948,7 +948,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 				
 				
 				
-				Transform chipsPlaced = (Transform)Transform.Instantiate(ChipObj);
+				Transform chipsPlaced = Transform.Instantiate(ChipObj);
 				chipsPlaced.SetParent(GameObject.Find("BetRegion").transform);
 				chipsPlaced.localScale = new Vector3(1.5f, 1.5f, 1.5f);
 				chipsPlaced.position = _betCollider.bounds.center;
@@ -1076,7 +1076,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 				balanceLabel.text = "" + string.Format("{0:00.00}", (dBalance + fractdBalance) );
 				totalBetLabel.text = "" + totalBet.ToString();
 				
-				Transform chipsPlaced = (Transform) allBetsInfo[i].chipsPlaced;
+				Transform chipsPlaced = allBetsInfo[i].chipsPlaced;
 	
 				
 				Text chipText = chipsPlaced.GetComponentInChildren<Text>( );

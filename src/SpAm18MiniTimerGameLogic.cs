@@ -369,7 +369,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
 
         ButtonScript[] scriptScene;
 
-        scriptScene = GameObject.FindObjectsOfType<ButtonScript>() as ButtonScript[];
+        scriptScene = GameObject.FindObjectsOfType<ButtonScript>();
         Debug.Log("Total button Script:" + scriptScene.Length);
 
         // Removes ButtonScript and EventTrigger components from every button in the scene, so
@@ -380,7 +380,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         }
         Button[] buttonScene;
 
-        buttonScene = GameObject.FindObjectsOfType<Button>() as Button[];
+        buttonScene = GameObject.FindObjectsOfType<Button>();
 
         Debug.Log("Total button:" + buttonScene.Length);
 
@@ -1100,7 +1100,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                     updateBetamounts(arraybets,chipAmount);
                     
                     balanceLabel.text = string.Empty + string.Format("{0:00.00}", dBalance+fractdBalance);
-                    Transform obj = Instantiate(ChipObj) as Transform;
+                    Transform obj = Instantiate(ChipObj);
                    obj.parent = GameObject.Find("BetRegion").transform;
                   
                     obj.localScale = new Vector3(1.5f, 1.5f, 1.5f);

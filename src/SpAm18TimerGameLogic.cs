@@ -302,13 +302,13 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
     {
         try
         {
-            UnityEngine.Screen.SetResolution((int)UnityEngine.Screen.currentResolution.width,(int) UnityEngine.Screen.currentResolution.height, true);
+            UnityEngine.Screen.SetResolution(UnityEngine.Screen.currentResolution.width,UnityEngine.Screen.currentResolution.height, true);
         }
         catch (System.Exception e)
         {
             // by default it will displayed in current screen resolution
         }
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         results = FindObjectOfType(typeof(SpAm18TimerShowResults)) as SpAm18TimerShowResults;
         pinkCircle = GameObject.Find("pink_circle");
@@ -995,7 +995,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                     balanceLabel.text="" + string.Format("{0:00.00}", (dBalance + fractdBalance));
 
                     //Instantiate BetChips here								
-						Transform instTemp = Instantiate(ChipObj) as Transform;
+						Transform instTemp = Instantiate(ChipObj);
                         instTemp.parent = GameObject.Find("BetRegion").transform;
                     instTemp.localScale = new Vector3(1.5f, 1.5f, 1.5f);
                     instTemp.position = _betCollider.bounds.center;

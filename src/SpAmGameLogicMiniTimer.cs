@@ -80,8 +80,8 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
     /// </summary>
     private double[] doublearrbets = new double[38];
 
-    private double STRAIGHTMAX = (double)5000;
-    private double OUTSTRAIGHTMAX = (double)50000;
+    private double STRAIGHTMAX = 5000;
+    private double OUTSTRAIGHTMAX = 50000;
 
     static Dictionary<string, int> ln;
 
@@ -243,7 +243,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
         results = (SpAmShowResultsMiniTimer)FindObjectOfType(typeof(SpAmShowResultsMiniTimer));
         bingoAtlas = otherScript.GetComponent<BingoAtlas>();
-        pinkCircle = (GameObject)GameObject.Find("pink_circle");
+        pinkCircle = GameObject.Find("pink_circle");
         networkManager = GameObject.FindGameObjectWithTag("NetworkManager").GetComponent<NetworkManager>();
         sfxServer = networkManager.SfxServer;
         sfxServer.AddEventListener(SFSEvent.EXTENSION_RESPONSE, OnGameMoveResponse);
@@ -926,7 +926,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
                         int[] tempbets = getnos(_betType, int.Parse(_betPos));
                         updateBetamounts(tempbets, tempAmt);
                         balanceLabel.text = "" + string.Format("{0:00.00}", (dBalance + fractdBalance));
-                        Transform chipsPlaced = (Transform)Instantiate(ChipObj);
+                        Transform chipsPlaced = Instantiate(ChipObj);
                         chipsPlaced.parent = GameObject.Find("BetRegion").transform;
                         chipsPlaced.localScale = new Vector3(1.5f, 1.5f, 1.5f);
                         chipsPlaced.position = _betCollider.bounds.center;

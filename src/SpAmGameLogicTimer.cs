@@ -1014,7 +1014,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 
 					// The chip is placed at the centre of the clicked collider. allBetsInfo gets
 					// its entry in the same order as allBets.
-					Transform theBetValueObject = Instantiate (ChipObj) as Transform;
+					Transform theBetValueObject = Instantiate (ChipObj);
 					theBetValueObject.parent = GameObject.Find ("BetRegion").transform;
 
 					theBetValueObject.localScale = new Vector3 (1.5f, 1.5f, 1.5f);
