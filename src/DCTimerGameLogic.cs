@@ -499,7 +499,6 @@ public class DCTimerGameLogic : DCGameManager
 	void OnApplicationFocus(bool focusStatus)
 	{
 		isfocused = focusStatus;
-		isfocused = focusStatus;
 		
 		if((bIsWheelRotating && isfocused && sitIdleSent) || (iswheeltime && isfocused && sitIdleSent)) 
 		{
@@ -592,9 +591,7 @@ public class DCTimerGameLogic : DCGameManager
 	
 	IEnumerator GetBalance()
 	{
-		float time = 0.0f;
 		yield return new WaitForSeconds(10.0f*0.001f);
-		time += Time.deltaTime;
 		double_dBalance = networkManager.DRealChips;
 		
 		// The balance is kept as two parts: dBalance holds the whole-chip part and fractdBalance
@@ -1130,7 +1127,7 @@ public class DCTimerGameLogic : DCGameManager
 				}
 				
 				if(individualMaxFlag){ dBalance -= tempamt;}
-				else if(totalMaxFlag){ dBalance-=modifiedBetAmt;amt = amt;}
+				else if(totalMaxFlag){ dBalance-=modifiedBetAmt;}
 				else{ dBalance-=tempamt;}
 
 				balanceLabel.text = string.Empty + string.Format("{0:00.00}",(dBalance+fractdBalance));

@@ -424,7 +424,6 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
         #region Code
         isfocused = focusStatus;
         ShowTweenLabel1("\tPlease wait\n ");
-        isfocused = focusStatus;
 
 
         // Resuming after a pause during the spin cannot rebuild the wheel state, so the client
@@ -583,13 +582,11 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
     //get balance form network manager
     IEnumerator GetBalance()
     {
-        float time = 0;
         yield return new WaitForSeconds(0.01f);
-        time += Time.deltaTime;
         double_dBalance = networkManager.DRealChips;
         dBalance = (int)double_dBalance;
         fractdBalance = double_dBalance - dBalance;
-        balanceLabel.text = "" + "" + string.Format("{0:00.00}", dBalance + fractdBalance); //update balance
+        balanceLabel.text = "" + string.Format("{0:00.00}", dBalance + fractdBalance); //update balance
     }
 
     public bool BetAcceptFlag
@@ -1022,13 +1019,13 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                 }
                 GetComponent<AudioSource>().clip = clipSound;
                 GetComponent<AudioSource>().Play();
-                totalBetLabel.text = "" + "" + totalBet.ToString();
+                totalBetLabel.text = "" + totalBet.ToString();
                 dBalance -= amt;
                 int[] allbetonsnos = getnos(_betType, int.Parse(_betPos));
                 #region updatebetamounts
                 updateBetamounts(allbetonsnos, amt);
                 #endregion
-                balanceLabel.text = "" + "" + string.Format("{0:00.00}", dBalance + fractdBalance); //update balance
+                balanceLabel.text = "" + string.Format("{0:00.00}", dBalance + fractdBalance); //update balance
                 Transform chip = Instantiate(ChipObj);
                 chip.parent = GameObject.Find("BetRegion").transform;
                 chip.localScale = new Vector3(1.5f, 1.5f, 1.5f);
@@ -1182,8 +1179,8 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                         }
                     }
 
-                    balanceLabel.text = "" + "" + string.Format("{0:00.00}", dBalance + fractdBalance); //update balance
-                    totalBetLabel.text = "" + "" + totalBet.ToString();
+                    balanceLabel.text = "" + string.Format("{0:00.00}", dBalance + fractdBalance); //update balance
+                    totalBetLabel.text = "" + totalBet.ToString();
                     Transform chip = allBetsInfo[i].chipsPlaced;
                     Text chipText = chip.GetComponentInChildren<Text>();
                     chipText.text = amt.ToString();
@@ -1243,7 +1240,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
 
                         // The hand id "0" means no hand was played. A repeated nonzero id is
                         // treated as a sign of a broken connection and triggers a reconnect.
-                        if (winhandid != "0".Trim())
+                        if (winhandid != "0")
                         {
                             m_sHandID = winhandid;
                             if (handslist.Contains(m_sHandID.Trim()))
@@ -1260,7 +1257,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                         }
                         else
                         {
-                            m_sHandID = "0".Trim();
+                            m_sHandID = "0";
                         }
                     }
                     catch (Exception)
@@ -1616,7 +1613,6 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
     //clear all chips and bets on table
     protected override void ClearAllBetOnTable()
     {
-        int count = allBets.Size();
         int j = allBets.Size() - 1;
         // The array is emptied from the end, so each removal leaves the earlier indices in place.
         while (allBets.Size() != 0)
@@ -1636,7 +1632,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
         if (bIsnewBet)
         {
             dBalance += totalBet;
-            balanceLabel.text = "" + "" + string.Format("{0:00.00}", dBalance + fractdBalance); //update balance
+            balanceLabel.text = "" + string.Format("{0:00.00}", dBalance + fractdBalance); //update balance
         }
         prevBetTotal = totalBet;
         totalBet = 0;
@@ -1678,13 +1674,13 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
             // added.
             if (m_sHandID.Equals("0"))
             {
-                winLabel.text = "" + "" + "";
-                hid.text = "" + "" +"-----";
+                winLabel.text = "";
+                hid.text = "-----";
             }
             else
             {
-                winLabel.text = "" + "" + winAmt;
-                hid.text = "" + "" + m_sHandID;
+                winLabel.text = "" + winAmt;
+                hid.text = "" + m_sHandID;
                 HistoryContent();
             }
 
@@ -1705,7 +1701,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                 isRefreshChips = false;
             }
 
-            balanceLabel.text = "" + "" + string.Format("{0:00.00}", dBalance + fractdBalance); //update balance
+            balanceLabel.text = "" + string.Format("{0:00.00}", dBalance + fractdBalance); //update balance
 
             if (allBetsInfo != null)
             {
@@ -1920,7 +1916,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
         {
             b = (SFSObject)allBets.GetSFSObject(i);
             double  _betamt = b.GetDouble(betAmount);
-            double maxbet = 0 + b.GetInt(maxbetlimit);
+            double maxbet = b.GetInt(maxbetlimit);
             // A bet is flagged when twice its amount goes over its limit. Example: 300 with a
             // limit of 500 is flagged.
             if ((_betamt + _betamt) > maxbet)
@@ -2022,7 +2018,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                         {
                             return;
                         }
-                        balanceLabel.text = "" + "" + string.Format("{0:00.00}", dBalance + fractdBalance); //update balance
+                        balanceLabel.text = "" + string.Format("{0:00.00}", dBalance + fractdBalance); //update balance
                     }
                     else
                     {
@@ -2032,7 +2028,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                         {
                             return;
                         }
-                        balanceLabel.text = "" + "" + string.Format("{0:00.00}", dBalance + fractdBalance); //update balance
+                        balanceLabel.text = "" + string.Format("{0:00.00}", dBalance + fractdBalance); //update balance
                         _betamt = _betamt + _betamt;
                     }
                     if (totalBet > maxTotalBetLimit)
@@ -2041,7 +2037,7 @@ public class ERGameLogicMiniTimer : ERGameManagerMiniTimer
                         totalBet = maxTotalBetLimit;
                         bIsTableMaxBetLimit = true;
                     }
-                    totalBetLabel.text = "" + "" + totalBet.ToString();
+                    totalBetLabel.text = "" + totalBet.ToString();
                     allBetsInfo[i].chipsPlaced.GetComponentInChildren<Text>().text = _betamt.ToString();
                     allBets.GetSFSObject(i).PutDouble(betAmount, _betamt);
                 }

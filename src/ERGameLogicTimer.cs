@@ -504,7 +504,6 @@ public class ERGameLogicTimer : ERGameManagerTimer
 		isfocused = focusStatus;
 		ShowTweenLabel1("	Please wait\n ");
 		
-		isfocused = focusStatus;
 		// Resume after a pause that left the room: rejoin instead of replaying time.
 		if ((bIsWheelRotating && isfocused && sitIdleSent)  || (iswheeltime && isfocused && sitIdleSent)) {
 			bIsWheelRotating=false;
@@ -1190,7 +1189,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 					string id=dataObj.GetUtfString("handid").Trim();
 					// A hand id of "0" means no real hand was played. Those results are not
 					// written to history, and CheckIfWheelHasStop shows "-----" instead.
-					if(id !="0".Trim())
+					if(id !="0")
 					{
 						m_sHandID=id;
 						// Seeing the same hand id twice is treated as a broken session and sends
@@ -1208,7 +1207,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 					}
 					else
 					{
-						m_sHandID="0".Trim();
+						m_sHandID="0";
 					}
 				}catch(Exception){
 						
@@ -1635,7 +1634,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 			numWheelStopMoving = 0;
 
 			double amtWon = double.Parse (winAmt);
-			winAmt = "" + System.Math.Round(amtWon,2)+"";
+			winAmt = "" + System.Math.Round(amtWon,2);
 			m_sWon = winAmt;
 			
 			if(!m_sHandID.Equals("0"))
@@ -1852,7 +1851,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 		for (int i=0;i<allBets.Size() && !isReached;i++) {
 			sfsOb = (SFSObject)allBets.GetSFSObject (i);
 			double originalAmt = sfsOb.GetDouble(betAmount);
-			double maxLimit = 0 +sfsOb.GetInt(maxbetlimit);
+			double maxLimit = sfsOb.GetInt(maxbetlimit);
 			if((originalAmt + originalAmt)>maxLimit){
 				isReached = true;
 			}

@@ -552,9 +552,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 	/// </summary>
 	IEnumerator GetBalance() 
 	{
-		var time = 0.0f;	
 		yield return new WaitForSeconds(0.01f);
-		time += Time.deltaTime;
 		double_dBalance = networkManager.DRealChips;
 		dBalance = (int)double_dBalance;
 		fractdBalance = double_dBalance - dBalance;
@@ -1136,7 +1134,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 				try{
 					string temp = evtParams.GetUtfString("handid").Trim();
 
-					if(temp != "0".Trim()){
+					if(temp != "0"){
 						
 						m_sHandID = temp;
 						// A hand id seen before sends the player back to the login screen, so the
@@ -1152,7 +1150,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 
 					}else
 					{
-						m_sHandID = "0".Trim();
+						m_sHandID = "0";
 					}
 				}catch(Exception){}
 				
@@ -1859,7 +1857,7 @@ public bool isAnyBetReachedMaxBet() {
 	{
 		betinfo  = (SFSObject) allBets.GetSFSObject(i);
 		double betAmt = betinfo.GetDouble(betAmount);
-		double maxbet = 0 + betinfo.GetInt(maxbetlimit);
+		double maxbet = betinfo.GetInt(maxbetlimit);
 		
 		if  (betAmt + betAmt > maxbet) {
 			isReached = true;

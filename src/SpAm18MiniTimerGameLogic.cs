@@ -337,7 +337,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         this.baseBallPosition = ballPosition.position;
         ballManager = ballPosition.parent.GetComponent<SpAm18MiniTimerBallSpeedManager>();
         // Table-wide cap on the total stake per round: 1,000,000.
-        maxTotalBetLimit = Convert.ToDouble(1e+6);
+        maxTotalBetLimit = 1000000;
         bIsSpAm18TimerRoulette = true;
 
         clearButton.SetActive(false);
@@ -444,7 +444,6 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         isfocused = focusStatus;
         ShowTweenLabel1("\tPlease wait\n ");
         
-        isfocused = focusStatus;
 
         // A pause that left the room rejoins it and rebuilds the screen, instead of trying to
         // catch up the clock.
@@ -610,9 +609,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
     /// </summary>
     IEnumerator GetBalance()
     {
-        float time = 0;
         yield return new WaitForSeconds(0.01F);
-        time += Time.deltaTime;
         double_dBalance = networkManager.DRealChips;
         dBalance = (int)double_dBalance;
         fractdBalance = double_dBalance - dBalance;
@@ -1255,7 +1252,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                 }
 
                  
-                balanceLabel.text = string.Empty + string.Format("{0:00.00}", dBalance + fractdBalance); ;
+                balanceLabel.text = string.Empty + string.Format("{0:00.00}", dBalance + fractdBalance);
                 totalBetLabel.text = string.Empty + totalBet.ToString();
                 Transform temp_Obj = allBetsInfo[i].chipsPlaced;
                 Text chipsPlacedon = temp_Obj.GetComponentInChildren<Text>();
@@ -1319,7 +1316,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                         try
                         {
                             string HandIDString = sfsdata.GetUtfString("handid").Trim();
-                            if (HandIDString != ("0").Trim())
+                            if (HandIDString != "0")
                             {
                                 m_sHandID = HandIDString;
 
@@ -1338,7 +1335,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                             }
                             else
                             {
-                                m_sHandID=("0").Trim();
+                                m_sHandID="0";
                             }
                         }
                         catch (Exception exc)
@@ -1748,7 +1745,6 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
     protected override void ClearAllBetOnTable()
     {
 
-        int index = allBets.Size();
         int betIndex = allBets.Size() - 1;
         while (allBets.Size() != 0)
         {
@@ -1800,14 +1796,14 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         if (lastBetChip != 0)
         {
             betChips[lastBetChip - 1].interactable = true;
-            GameObject previousBetChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject previousBetChip = GameObject.Find(betChips[lastBetChip - 1].name);
           
             previousBetChip.transform.localScale = new Vector3(1, 1, 1);
             lastBetChip = 1;
 
 
 
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
 
@@ -1815,7 +1811,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         else
         {
             lastBetChip = 1;
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
         }
@@ -1826,14 +1822,14 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         if (lastBetChip != 0)
         {
             betChips[lastBetChip - 1].interactable = true;
-            GameObject previousBetChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject previousBetChip = GameObject.Find(betChips[lastBetChip - 1].name);
            
             previousBetChip.transform.localScale = new Vector3(1, 1, 1);
             lastBetChip = 2;
 
 
 
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
 
@@ -1841,7 +1837,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         else
         {
             lastBetChip = 2;
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
         }
@@ -1852,14 +1848,14 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         if (lastBetChip != 0)
         {
             betChips[lastBetChip - 1].interactable = true;
-            GameObject previousBetChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject previousBetChip = GameObject.Find(betChips[lastBetChip - 1].name);
            
             previousBetChip.transform.localScale = new Vector3(1, 1, 1);
             lastBetChip = 3;
 
 
 
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
 
@@ -1867,7 +1863,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         else
         {
             lastBetChip = 3;
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
         }
@@ -1878,14 +1874,14 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         if (lastBetChip != 0)
         {
             betChips[lastBetChip - 1].interactable = true;
-            GameObject previousBetChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject previousBetChip = GameObject.Find(betChips[lastBetChip - 1].name);
            
             previousBetChip.transform.localScale = new Vector3(1, 1, 1);
             lastBetChip = 4;
 
 
 
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
 
@@ -1893,7 +1889,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         else
         {
             lastBetChip = 4;
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
         }
@@ -1904,14 +1900,14 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         if (lastBetChip != 0)
         {
             betChips[lastBetChip - 1].interactable = true;
-            GameObject previousBetChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject previousBetChip = GameObject.Find(betChips[lastBetChip - 1].name);
             
             previousBetChip.transform.localScale = new Vector3(1, 1, 1);
             lastBetChip = 5;
 
 
 
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
 
@@ -1919,7 +1915,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         else
         {
             lastBetChip = 5;
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
         }
@@ -1930,14 +1926,14 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         if (lastBetChip != 0)
         {
             betChips[lastBetChip - 1].interactable = true;
-            GameObject previousBetChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject previousBetChip = GameObject.Find(betChips[lastBetChip - 1].name);
            
             previousBetChip.transform.localScale = new Vector3(1, 1, 1);
             lastBetChip = 6;
 
 
 
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
 
@@ -1945,7 +1941,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         else
         {
             lastBetChip = 6;
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
         }
@@ -1956,14 +1952,14 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         if (lastBetChip != 0)
         {
             betChips[lastBetChip - 1].interactable = true;
-            GameObject previousBetChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject previousBetChip = GameObject.Find(betChips[lastBetChip - 1].name);
            
             previousBetChip.transform.localScale = new Vector3(1, 1, 1);
             lastBetChip = 7;
 
 
 
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
 
@@ -1971,7 +1967,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         else
         {
             lastBetChip = 7;
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;
         }
@@ -1982,14 +1978,14 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         if (lastBetChip != 0)
         {
             betChips[lastBetChip - 1].interactable = true;
-            GameObject previousBetChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject previousBetChip = GameObject.Find(betChips[lastBetChip - 1].name);
            
             previousBetChip.transform.localScale = new Vector3(1, 1, 1);
             lastBetChip = 8;
 
 
 
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;//set CLICKABLE PROPERTY TO FALSE
 
@@ -1997,7 +1993,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         else
         {
             lastBetChip = 8;
-            GameObject betChip = GameObject.Find(string.Empty + betChips[lastBetChip - 1].name);
+            GameObject betChip = GameObject.Find(betChips[lastBetChip - 1].name);
             betChip.transform.localScale = new Vector3(1.3f, 1.3f, 1.3f);
             betChips[lastBetChip - 1].interactable = false;//set CLICKABLE PROPERTY TO FALSE
         }
@@ -2066,7 +2062,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         {
             sds_BetObj = (SFSObject)allBets.GetSFSObject(i);
             double curBetAmount = sds_BetObj.GetDouble(betAmount);
-            double maxlimit = 0 + sds_BetObj.GetInt(maxbetlimit);
+            double maxlimit = sds_BetObj.GetInt(maxbetlimit);
             if ((curBetAmount + curBetAmount) > maxlimit)
             {
                 flag = true;

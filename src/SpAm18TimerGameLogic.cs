@@ -430,7 +430,6 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
     {
         isfocused = focusStatus;
         ShowTweenLabel1("\tPlease wait\n ");
-        isfocused = focusStatus;
         // When the room was left during the spin, the last room is rejoined and the screen
         // rebuilt, instead of resuming the clock.
         if (bIsWheelRotating && isfocused && sitIdleSent || iswheeltime && isfocused && sitIdleSent)
@@ -573,9 +572,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
     }
     IEnumerator GetBalance()
     {
-        float time = 0;
         yield return new WaitForSeconds(0.01f);
-        time += Time.deltaTime;
         double_dBalance = networkManager.DRealChips;
         // Same split as at the wheel stop. The label adds the parts back together with two
         // decimals.
@@ -1207,7 +1204,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                         // A hand id of "0" means no hand was played, and the stop handler then
                         // shows "-----". A hand id already seen is treated as a replayed result
                         // and sends the player to the reconnect path.
-                        if ((handid)!="0".Trim())
+                        if ((handid)!="0")
                         {
                             m_sHandID = handid;
                             if (handslist.Contains(m_sHandID.Trim())){
@@ -1220,7 +1217,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                         }
                         else
                         {
-                            m_sHandID = "0".Trim();
+                            m_sHandID = "0";
                         }
                     }
                     catch (Exception e)
@@ -1874,7 +1871,7 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
         {
             temp = (Sfs2X.Entities.Data.SFSObject)allBets.GetSFSObject(i);
             double amt = temp.GetDouble(betAmount);
-            double maxbet = 0+temp.GetInt(maxbetlimit);
+            double maxbet = temp.GetInt(maxbetlimit);
             if ((amt + amt) > maxbet)
             {
                 flag = true;

@@ -365,7 +365,6 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
     {
         isfocused = focusStatus;
         ShowTweenLabel1("\tPlease wait\n ");
-        isfocused = focusStatus;
 
         if (bIsWheelRotating && isfocused && sitIdleSent == true || iswheeltime && isfocused && sitIdleSent == true)
         {
@@ -496,9 +495,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
     /// </summary>
     IEnumerator GetBalance()
     {
-        float time = 0;
         yield return new WaitForSeconds(0.01f);
-        time += Time.deltaTime;
         double_dBalance = networkManager.DRealChips;
         dBalance = (int)double_dBalance;
         fractdBalance = double_dBalance - dBalance;
@@ -1139,7 +1136,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
                     try
                     {
                         string handid = p.GetUtfString("handid").Trim();
-                        if (handid != "0".Trim())
+                        if (handid != "0")
                         {
                             m_sHandID = handid;
                             // A hand id that was already seen means a duplicate result. It is
@@ -1156,7 +1153,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
                         }
                         else
                         {
-                            m_sHandID = "0".Trim();
+                            m_sHandID = "0";
                         }
                     }
                     catch (Exception e)
@@ -1250,7 +1247,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
         sfxServer.Send(new ExtensionRequest("MD", p, sfxServer.LastJoinedRoom));
     }
 
-    new public void DestFinalWheelPosition(string r1Pos, string r2Pos = "", string r3Pos = "")
+    public void DestFinalWheelPosition(string r1Pos, string r2Pos = "", string r3Pos = "")
     {
         nInnerWheel = int.Parse(r1Pos);
         innerWheel.SetResult(int.Parse(r1Pos));
@@ -1491,7 +1488,6 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
     /// </summary>
     protected override void ClearAllBetOnTable()
     {
-        int tempAllbetArrayIndex = allBets.Size();
         int a = allBets.Size() - 1;
         while (allBets.Size() != 0)
         {
@@ -1507,7 +1503,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
         if (bIsnewBet)
         {
             dBalance += totalBet;
-            balanceLabel.text = "" + string.Format("{0:00.00}", (dBalance + fractdBalance)); ;
+            balanceLabel.text = "" + string.Format("{0:00.00}", (dBalance + fractdBalance));
         }
         prevBetTotal = totalBet;
         totalBet = 0;
@@ -1786,7 +1782,7 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
         {
             tempBet = allBets.GetSFSObject(i);
             double TempBetAmt = tempBet.GetDouble(betAmount);
-            double TempMaxBet = 0 + tempBet.GetInt(maxbetlimit);
+            double TempMaxBet = tempBet.GetInt(maxbetlimit);
             if ((TempBetAmt + TempBetAmt) > TempMaxBet)
             {
                 flag = true;

@@ -440,7 +440,6 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 	{
 		isfocused = focusStatus;
 		ShowTweenLabel1 ("	Please wait\n ");
-		isfocused = focusStatus;
 		if (bIsWheelRotating == true && isfocused == true && sitIdleSent == true || iswheeltime == true && isfocused == true && sitIdleSent == true)
 		{
 			bIsWheelRotating = false;
@@ -574,9 +573,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 	/// </summary>
 	IEnumerator GetBalance()
 	{
-		float time = 0.0f;
 		yield return new WaitForSeconds (0.01f); 
-		time += Time.deltaTime;
 		double_dBalance = networkManager.DRealChips;
 		dBalance = (int)double_dBalance;
 		fractdBalance = double_dBalance - dBalance;
@@ -1617,7 +1614,6 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 	/// </summary>
 	override protected void ClearAllBetOnTable()
 	{
-		int allBetsSzieB = allBets.Size ();
 		int sz = allBets.Size () - 1;
 		while (allBets.Size () != 0)
 		{
@@ -1645,7 +1641,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 		bIsTableMaxBetLimit = false;
 		totalBetLabel.text = "";
 		paidAmt.text = "";
-		winLabel.text = string.Empty.ToString();
+		winLabel.text = string.Empty;
 
 		results.ClearBet ();
 
@@ -1917,7 +1913,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 		{
 			temp = (SFSObject)allBets.GetSFSObject (i);
 			double amt = temp.GetDouble (betAmount);
-			double tempamt = 0 + temp.GetInt (maxbetlimit);
+			double tempamt = temp.GetInt (maxbetlimit);
 			if ((amt + amt) > tempamt)
 			{
 				flag = true;
