@@ -270,7 +270,7 @@ public class DCTimerGameLogic : DCGameManager
 		const int HOW_MANY_PREV_RESULTS = 13;
 		int i;
 		int nNumElements = pr.Count;
-		bool boolean = true;
+		bool moreResults = true;
 		LinkedList<string>.Enumerator iterator = pr.GetEnumerator();  
 		LinkedList<string>.Enumerator iterator2 = pr2.GetEnumerator();
 		int numtoshow;
@@ -288,12 +288,12 @@ public class DCTimerGameLogic : DCGameManager
 			iterator2.MoveNext();
 		}
 		
-		for(i = nNumElements-numtoshow; i < nNumElements && boolean; i++)
+		for(i = nNumElements-numtoshow; i < nNumElements && moreResults; i++)
 		{   
 			if (!iterator.MoveNext())
-				boolean = false;
+				moreResults = false;
 			if(!iterator2.MoveNext())
-				boolean = false;
+				moreResults = false;
 			OuterResultLabel.text += "  "+iterator.Current;
 			InnerResultLabel.text += "  "+iterator2.Current;
 		}  
@@ -976,8 +976,7 @@ public class DCTimerGameLogic : DCGameManager
 			// CheckForOverrideBet returns true when the position already holds a bet: it has
 			// either been topped up or refused. Only when it returns false is a new chip and bet
 			// entry created here.
-			bool boolean = CheckForOverrideBet (_betPos,_betType, modifiedBetAmt,_maxBet);
-			if(!boolean)
+			if(!CheckForOverrideBet (_betPos,_betType, modifiedBetAmt,_maxBet))
 			{
 				// This check stops any overshoot, so the clamp below only matters if the limit is
 				// changed between the two checks.

@@ -1071,7 +1071,7 @@ public class ERGameLogicTimer : ERGameManagerTimer
 	/// </summary>
 	private bool CheckForOverrideBet(string _betPos, int _betType,double amt,int _maxBet)
 	{
-		double originalBalance=0;
+		double reducedAmt=0;
 		individualMaxFlag = false;
 		totalMaxFlag = false;
 		double tempTotalBet = totalBet;
@@ -1112,8 +1112,8 @@ public class ERGameLogicTimer : ERGameManagerTimer
 				tempTotalBet += thisIterationAmt;
 				if (tempTotalBet > maxTotalBetLimit) {
 					if(!individualMaxFlag){
-						originalBalance = _maxBet-totalBet;
-						amt = originalBalance+holdAmount;
+						reducedAmt = _maxBet-totalBet;
+						amt = reducedAmt+holdAmount;
 					}
 					ShowTweenLabel("amt"+amt+"TempAmt"+thisIterationAmt+"totalBet"+totalBet+"holdAmount"+holdAmount);
 					totalBet = maxTotalBetLimit;
@@ -1128,9 +1128,9 @@ public class ERGameLogicTimer : ERGameManagerTimer
 					int[] betson = getnos(_betType,int.Parse(_betPos));
 					updateBetamounts(betson,thisIterationAmt);
 				}else if(totalMaxFlag){
-					dBalance -= originalBalance;
+					dBalance -= reducedAmt;
 					int[] betson = getnos(_betType,int.Parse(_betPos));
-					updateBetamounts(betson,originalBalance);
+					updateBetamounts(betson,reducedAmt);
 				}else{
 					dBalance -= thisIterationAmt;
 					int[] betson = getnos(_betType,int.Parse(_betPos));
@@ -1875,14 +1875,14 @@ public class ERGameLogicTimer : ERGameManagerTimer
 	
 	private void updatePayoutsDetails(){
 		// Payouts are shown for a stake of 10.
-		int chipshighestvalue = 10;
-		payoutforstraight.text = ""+WheelGamesPayoutDetails.getStraightBet()*chipshighestvalue;
-		payoutforsplit.text = ""+WheelGamesPayoutDetails.getSplitBet()*chipshighestvalue;
-		payoutforstreet.text = ""+WheelGamesPayoutDetails.getStreetBet()*chipshighestvalue;
-		payoutforcorner.text = ""+WheelGamesPayoutDetails.getCarnorBet()*chipshighestvalue;
-		payoutfordozen.text = ""+WheelGamesPayoutDetails.getDozenBet()*chipshighestvalue;
-		payoutforevenodd.text = ""+WheelGamesPayoutDetails.getEvenoddBet()*chipshighestvalue;
-		payoutforsix.text = ""+WheelGamesPayoutDetails.getSixBet()*chipshighestvalue;
+		int payoutmultiplier = 10;
+		payoutforstraight.text = ""+WheelGamesPayoutDetails.getStraightBet()*payoutmultiplier;
+		payoutforsplit.text = ""+WheelGamesPayoutDetails.getSplitBet()*payoutmultiplier;
+		payoutforstreet.text = ""+WheelGamesPayoutDetails.getStreetBet()*payoutmultiplier;
+		payoutforcorner.text = ""+WheelGamesPayoutDetails.getCarnorBet()*payoutmultiplier;
+		payoutfordozen.text = ""+WheelGamesPayoutDetails.getDozenBet()*payoutmultiplier;
+		payoutforevenodd.text = ""+WheelGamesPayoutDetails.getEvenoddBet()*payoutmultiplier;
+		payoutforsix.text = ""+WheelGamesPayoutDetails.getSixBet()*payoutmultiplier;
 	}
 	
 	/// <summary>

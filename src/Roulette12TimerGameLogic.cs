@@ -939,8 +939,8 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 				totalBetLabel.text = "" + totalBet.ToString();
 				dBalance -= Amt;
 				
-			int[] i = getnos(_betType,int.Parse(_betPos));
-			updateBetamounts (i, Amt);
+			int[] betNos = getnos(_betType,int.Parse(_betPos));
+			updateBetamounts (betNos, Amt);
 
 				balanceLabel.text = "" + string.Format("{0:00.00}", (dBalance + fractdBalance) );
 				
@@ -1694,8 +1694,8 @@ public void RemoveBet(int _betType, string _betPos)
 			if(!bIsRebetNSpinOn)
 			{
 				double betAmt = betInfo.GetDouble( betAmount );
-				int[] i1 = getnos(_betType,int.Parse(_betPos));
-				clearBetamountsArray(i1,betAmt);
+				int[] betNos = getnos(_betType,int.Parse(_betPos));
+				clearBetamountsArray(betNos,betAmt);
 				totalBet -= betAmt;
 				totalBetLabel.text = "" + totalBet;
 				dBalance += betAmt;
@@ -1703,8 +1703,8 @@ public void RemoveBet(int _betType, string _betPos)
 			} else // after rebet
 			{
 				double betAmt = betInfo.GetDouble(betAmount);
-				int[] i1 = getnos(_betType,int.Parse(_betPos));
-				clearBetamountsArray(i1,betAmt);
+				int[] betNos = getnos(_betType,int.Parse(_betPos));
+				clearBetamountsArray(betNos,betAmt);
 				totalBet -= betAmt;
 				if(!bIsnewBet)
 				{
@@ -2081,13 +2081,13 @@ public void LevelSelect()
 
   void updatePayoutsDetails()
   {
-		int temp = 10;
-		payoutforstraight.text = "" + WheelGamesPayoutDetails.getStraightBet() *temp;
-		payoutforsplit.text = "" + WheelGamesPayoutDetails.getSplitBet() *temp;
-		payoutforstreet.text = "" + WheelGamesPayoutDetails.getStreetBet() *temp;
-		payoutforcorner.text = "" + WheelGamesPayoutDetails.getCarnorBet() *temp;
-		payoutforevenodd.text = "" + WheelGamesPayoutDetails.getEvenoddBet() *temp;
-		payoutforsix.text = "" + WheelGamesPayoutDetails.getDozenBet() *temp;
+		int payoutmultiplier = 10;
+		payoutforstraight.text = "" + WheelGamesPayoutDetails.getStraightBet() *payoutmultiplier;
+		payoutforsplit.text = "" + WheelGamesPayoutDetails.getSplitBet() *payoutmultiplier;
+		payoutforstreet.text = "" + WheelGamesPayoutDetails.getStreetBet() *payoutmultiplier;
+		payoutforcorner.text = "" + WheelGamesPayoutDetails.getCarnorBet() *payoutmultiplier;
+		payoutforevenodd.text = "" + WheelGamesPayoutDetails.getEvenoddBet() *payoutmultiplier;
+		payoutforsix.text = "" + WheelGamesPayoutDetails.getDozenBet() *payoutmultiplier;
   }
 
 
@@ -2159,19 +2159,19 @@ public void LevelSelect()
 		}
 			
 		case CORNER:{
-			int[] i = new int[4]; 
+			int[] ret = new int[4]; 
 			if(betpos < 4){
-				i[0] = 3*betpos-2;
-				i[1] = 3*betpos-1;
-				i[2] = 3*betpos+1;
-				i[3] = 3*betpos+2;
-				return i;
+				ret[0] = 3*betpos-2;
+				ret[1] = 3*betpos-1;
+				ret[2] = 3*betpos+1;
+				ret[3] = 3*betpos+2;
+				return ret;
 			} else {
-				i[0] = 3*((betpos+1)%4)-1;
-				i[1] = 3*((betpos+1)%4);
-				i[2] = 3*((betpos+1)%4)+2;
-				i[3] = 3*((betpos+1)%4)+3;
-				return i;
+				ret[0] = 3*((betpos+1)%4)-1;
+				ret[1] = 3*((betpos+1)%4);
+				ret[2] = 3*((betpos+1)%4)+2;
+				ret[3] = 3*((betpos+1)%4)+3;
+				return ret;
 			}
 			}
 			

@@ -958,17 +958,17 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
     private double getBetAmtOnPos(int bettype, string betPos)
     {
         double betAmtOnPos = 0.0;
-        SFSObject get_sdBetObj = new SFSObject();
+        SFSObject sdBetObj = new SFSObject();
 
 
      
 
         for (int i = 0; i < allBets.Size(); i++)
         {
-            get_sdBetObj = (SFSObject)allBets.GetSFSObject(i);
-            if ((betPos == get_sdBetObj.GetUtfString(betPosition)) && (bettype == get_sdBetObj.GetInt(betType)))
+            sdBetObj = (SFSObject)allBets.GetSFSObject(i);
+            if ((betPos == sdBetObj.GetUtfString(betPosition)) && (bettype == sdBetObj.GetInt(betType)))
             {
-                betAmtOnPos = betAmtOnPos + get_sdBetObj.GetDouble(betAmount);
+                betAmtOnPos = betAmtOnPos + sdBetObj.GetDouble(betAmount);
 
             }
 
@@ -1110,14 +1110,14 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                     // index rely on that.
                     allBetsInfo.Add(new betInfo(obj, _betCollider,_maxBet));
                    
-                    SFSObject get_sdBetObj = new SFSObject();
+                    SFSObject sdBetObj = new SFSObject();
                    
-                    get_sdBetObj.PutInt(betType, _betType);
-                    get_sdBetObj.PutUtfString(betPosition, _betPos);
-                    get_sdBetObj.PutDouble(betAmount, chipAmount);
-                    get_sdBetObj.PutInt(maxbetlimit, _maxBet);
+                    sdBetObj.PutInt(betType, _betType);
+                    sdBetObj.PutUtfString(betPosition, _betPos);
+                    sdBetObj.PutDouble(betAmount, chipAmount);
+                    sdBetObj.PutInt(maxbetlimit, _maxBet);
                     
-                    allBets.AddSFSObject(get_sdBetObj);
+                    allBets.AddSFSObject(sdBetObj);
                    
                     if (!clearButton.active)
                     {
@@ -1435,10 +1435,10 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         sendFlag = false;
         emptyflag = false;
 
-        SFSObject get_allBetObj = new SFSObject();
-        get_allBetObj.PutSFSArray("MDOS", allBets);
+        SFSObject allBetObj = new SFSObject();
+        allBetObj.PutSFSArray("MDOS", allBets);
 
-        sfxServer.Send(new ExtensionRequest("MD", get_allBetObj, sfxServer.LastJoinedRoom));
+        sfxServer.Send(new ExtensionRequest("MD", allBetObj, sfxServer.LastJoinedRoom));
 
     }
 
@@ -1451,9 +1451,9 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
         
         sendFlag = false;
         emptyflag = true;
-        SFSObject get_allBetObj = new SFSObject();
-        get_allBetObj.PutSFSArray("MDOS", new SFSArray());
-        sfxServer.Send(new ExtensionRequest("MD", get_allBetObj, sfxServer.LastJoinedRoom));
+        SFSObject allBetObj = new SFSObject();
+        allBetObj.PutSFSArray("MDOS", new SFSArray());
+        sfxServer.Send(new ExtensionRequest("MD", allBetObj, sfxServer.LastJoinedRoom));
         
     }
 
@@ -1502,9 +1502,9 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
     public override void CheckIfWheelHasStop()
     {
             numWheelStopMoving++;
-            int x = 0;
-        // x is 0, so this always passes on the first stop report.
-        if (numWheelStopMoving>=x)
+            int target = 0;
+        // target is 0, so this always passes on the first stop report.
+        if (numWheelStopMoving>=target)
         {
             if (bIsSpAm18TimerRoulette)
             {
@@ -1596,7 +1596,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
     public void RemoveBet(int _betType, string _betPos)
     {
 
-        SFSObject get_sdBetObj = new SFSObject();
+        SFSObject sdBetObj = new SFSObject();
         
         int i = 0;
        
@@ -1604,12 +1604,12 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
 
         for (int j = 0; j < allBets.Size(); j++)
         {
-            get_sdBetObj = (SFSObject)allBets.GetSFSObject(j);
-            if ((get_sdBetObj.GetInt(betType) == _betType) && (get_sdBetObj.GetUtfString(betPosition) == _betPos))
+            sdBetObj = (SFSObject)allBets.GetSFSObject(j);
+            if ((sdBetObj.GetInt(betType) == _betType) && (sdBetObj.GetUtfString(betPosition) == _betPos))
             {
                 if (!bIsRebetNSpinOn)
                 {
-                    double eachAmount = get_sdBetObj.GetDouble(betAmount);
+                    double eachAmount = sdBetObj.GetDouble(betAmount);
                     clearBetamountsArray(getnos(_betType  ,int.Parse(_betPos)), eachAmount);
                    
                     
@@ -1621,7 +1621,7 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
                 }
                 else
                 {
-                    double eachAmount = get_sdBetObj.GetDouble(betAmount);
+                    double eachAmount = sdBetObj.GetDouble(betAmount);
                     clearBetamountsArray(getnos(_betType  , int.Parse(_betPos)), eachAmount);
                    
                     
@@ -1714,15 +1714,15 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
     }
     void updatePayoutsDetails()
     {
-        int y = 10;
-        payoutforstraight.text = string.Empty+WheelGamesPayoutDetails.getStraightBet()*y;
-        payoutforsplit.text = string.Empty + WheelGamesPayoutDetails.getSplitBet()*y;
-        payoutforstreet.text = string.Empty + WheelGamesPayoutDetails.getStreetBet()*y;
-        payoutforcorner.text = string.Empty + WheelGamesPayoutDetails.getCarnorBet()*y;
-        payoutfordozen.text = string.Empty + WheelGamesPayoutDetails.getDozenBet()*y;
-        payoutforevenodd.text = string.Empty + WheelGamesPayoutDetails.getEvenoddBet()*y;
-        payoutforsix.text = string.Empty + WheelGamesPayoutDetails.getSixBet()*y;
-        payoutforzerofivebets.text = string.Empty + WheelGamesPayoutDetails.getDoublezeroonerowBet()*y;
+        int payoutmultiplier = 10;
+        payoutforstraight.text = string.Empty+WheelGamesPayoutDetails.getStraightBet()*payoutmultiplier;
+        payoutforsplit.text = string.Empty + WheelGamesPayoutDetails.getSplitBet()*payoutmultiplier;
+        payoutforstreet.text = string.Empty + WheelGamesPayoutDetails.getStreetBet()*payoutmultiplier;
+        payoutforcorner.text = string.Empty + WheelGamesPayoutDetails.getCarnorBet()*payoutmultiplier;
+        payoutfordozen.text = string.Empty + WheelGamesPayoutDetails.getDozenBet()*payoutmultiplier;
+        payoutforevenodd.text = string.Empty + WheelGamesPayoutDetails.getEvenoddBet()*payoutmultiplier;
+        payoutforsix.text = string.Empty + WheelGamesPayoutDetails.getSixBet()*payoutmultiplier;
+        payoutforzerofivebets.text = string.Empty + WheelGamesPayoutDetails.getDoublezeroonerowBet()*payoutmultiplier;
 
     }
     void RestorePreviousResults()
@@ -2057,12 +2057,12 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
     public bool isAnyBetReachedMaxBet()
     {
         bool flag = false;
-        SFSObject sds_BetObj = new SFSObject();
+        SFSObject sdBetObj = new SFSObject();
         for (int i = 0; i < allBets.Size() && !flag; i++)
         {
-            sds_BetObj = (SFSObject)allBets.GetSFSObject(i);
-            double curBetAmount = sds_BetObj.GetDouble(betAmount);
-            double maxlimit = sds_BetObj.GetInt(maxbetlimit);
+            sdBetObj = (SFSObject)allBets.GetSFSObject(i);
+            double curBetAmount = sdBetObj.GetDouble(betAmount);
+            double maxlimit = sdBetObj.GetInt(maxbetlimit);
             if ((curBetAmount + curBetAmount) > maxlimit)
             {
                 flag = true;
@@ -2145,11 +2145,11 @@ public class SpAm18MiniTimerGameLogic : SpAm18MiniTimerGameManager
             results.ClearBet();
             AppendPrevResult();
             bIsRebetNSpinOn = false;
-            SFSObject get_sdBetObj = new SFSObject();
+            SFSObject sdBetObj = new SFSObject();
             for (int i = 0; i < allBets.Size(); i++)
             {
-                get_sdBetObj = (SFSObject)allBets.GetSFSObject(i);
-                double curAmount = get_sdBetObj.GetDouble(betAmount);
+                sdBetObj = (SFSObject)allBets.GetSFSObject(i);
+                double curAmount = sdBetObj.GetDouble(betAmount);
                 if (totalBet >= maxTotalBetLimit)//double check
                 {
                     return;

@@ -2024,15 +2024,15 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
     private void updatePayoutsDetails()
     {
         // The displayed payouts are the payout-table values multiplied by 10.
-        int actualPayout = 10;
-        payoutforstraight.text = string.Empty + (WheelGamesPayoutDetails.getStraightBet() * actualPayout);
-        payoutforsplit.text = string.Empty + (WheelGamesPayoutDetails.getSplitBet() * actualPayout);
-        payoutforstreet.text = string.Empty + (WheelGamesPayoutDetails.getStreetBet() * actualPayout);
-        payoutforcorner.text = string.Empty + (WheelGamesPayoutDetails.getCarnorBet() * actualPayout);
-        payoutfordozen.text = string.Empty + (WheelGamesPayoutDetails.getDozenBet() * actualPayout);
-        payoutforevenodd.text = string.Empty + (WheelGamesPayoutDetails.getEvenoddBet() * actualPayout);
-        payoutforsix.text = string.Empty + (WheelGamesPayoutDetails.getSixBet() * actualPayout);
-        payoutforzerofivebets.text = string.Empty + (WheelGamesPayoutDetails.getDoublezeroonerowBet() * actualPayout);
+        int payoutmultiplier = 10;
+        payoutforstraight.text = string.Empty + (WheelGamesPayoutDetails.getStraightBet() * payoutmultiplier);
+        payoutforsplit.text = string.Empty + (WheelGamesPayoutDetails.getSplitBet() * payoutmultiplier);
+        payoutforstreet.text = string.Empty + (WheelGamesPayoutDetails.getStreetBet() * payoutmultiplier);
+        payoutforcorner.text = string.Empty + (WheelGamesPayoutDetails.getCarnorBet() * payoutmultiplier);
+        payoutfordozen.text = string.Empty + (WheelGamesPayoutDetails.getDozenBet() * payoutmultiplier);
+        payoutforevenodd.text = string.Empty + (WheelGamesPayoutDetails.getEvenoddBet() * payoutmultiplier);
+        payoutforsix.text = string.Empty + (WheelGamesPayoutDetails.getSixBet() * payoutmultiplier);
+        payoutforzerofivebets.text = string.Empty + (WheelGamesPayoutDetails.getDoublezeroonerowBet() * payoutmultiplier);
     }
 
     /// <summary>

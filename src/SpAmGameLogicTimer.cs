@@ -1102,12 +1102,12 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 					ShowTweenLabel ("Max Bet Limit Reached!");
 					return true;
 				}
-				double q = amt;
+				double chipAmt = amt;
 
 				holdAmount = temp.GetDouble (betAmount);
 				amt += temp.GetDouble (betAmount);
 
-				if ((q) + tempTotalBet > maxTotalBetLimit)
+				if ((chipAmt) + tempTotalBet > maxTotalBetLimit)
 				{
 					ShowTweenLabel ("Will Reach Total Max Bet Limit With This Chip, So Try With Another Chip!");
 					return true;
@@ -1122,7 +1122,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 					ShowTweenLabel ("Will Reach Max Bet Limit With This Chip, So Try With Another Chip!");
 					return true;
 				}
-				tempTotalBet += q;
+				tempTotalBet += chipAmt;
 
 				if (tempTotalBet > maxTotalBetLimit)
 				{
@@ -1131,7 +1131,7 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 						temp1 = _maxBet - totalBet;
 						amt = temp1 + holdAmount;
 					}
-					ShowTweenLabel ("amt" + amt + "TempAmt" + q + "totalBet" + totalBet + "holdAmount" + holdAmount);
+					ShowTweenLabel ("amt" + amt + "TempAmt" + chipAmt + "totalBet" + totalBet + "holdAmount" + holdAmount);
 					totalBet = maxTotalBetLimit;
 					bIsTableMaxBetLimit = true;
 					totalMaxFlag = true;
@@ -1142,10 +1142,10 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 				}
 				if (individualMaxFlag)
 				{
-					dBalance -= q;
+					dBalance -= chipAmt;
 					int[] nos;
 					nos = getnos (_betType, int.Parse (_betPos));
-					updateBetamounts (nos, q);
+					updateBetamounts (nos, chipAmt);
 				}
 				else if (totalMaxFlag)
 				{
@@ -1156,10 +1156,10 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 				}
 				else
 				{
-					dBalance -= q ;
+					dBalance -= chipAmt ;
 					int[] nos;
 					nos = getnos (_betType, int.Parse (_betPos));
-					updateBetamounts (nos, q);
+					updateBetamounts (nos, chipAmt);
 				}
 				balanceLabel.text = "" + string.Format ("{0:00.00}", (dBalance + fractdBalance));
 				totalBetLabel.text = "" + totalBet;
@@ -2163,15 +2163,15 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 	private void updatePayoutsDetails()
 	{
 		// Payout values are shown multiplied by 10.
-		int type = 10;
-		payoutforstraight.text = "" + WheelGamesPayoutDetails.getStraightBet () * type;
-		payoutforsplit.text = "" + WheelGamesPayoutDetails.getSplitBet () * type;
-		payoutforstreet.text = "" + WheelGamesPayoutDetails.getStreetBet () * type;
-		payoutforcorner.text = "" + WheelGamesPayoutDetails.getCarnorBet () * type;
-		payoutfordozen.text = "" + WheelGamesPayoutDetails.getDozenBet () * type;
-		payoutforevenodd.text = "" + WheelGamesPayoutDetails.getEvenoddBet () * type;
-		payoutforsix.text = "" + WheelGamesPayoutDetails.getSixBet () * type;
-		payoutforzerofivebets.text = "" + WheelGamesPayoutDetails.getDoublezeroonerowBet () * type;
+		int payoutmultiplier = 10;
+		payoutforstraight.text = "" + WheelGamesPayoutDetails.getStraightBet () * payoutmultiplier;
+		payoutforsplit.text = "" + WheelGamesPayoutDetails.getSplitBet () * payoutmultiplier;
+		payoutforstreet.text = "" + WheelGamesPayoutDetails.getStreetBet () * payoutmultiplier;
+		payoutforcorner.text = "" + WheelGamesPayoutDetails.getCarnorBet () * payoutmultiplier;
+		payoutfordozen.text = "" + WheelGamesPayoutDetails.getDozenBet () * payoutmultiplier;
+		payoutforevenodd.text = "" + WheelGamesPayoutDetails.getEvenoddBet () * payoutmultiplier;
+		payoutforsix.text = "" + WheelGamesPayoutDetails.getSixBet () * payoutmultiplier;
+		payoutforzerofivebets.text = "" + WheelGamesPayoutDetails.getDoublezeroonerowBet () * payoutmultiplier;
 
 	}
 
