@@ -1162,7 +1162,7 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 			break;
 
 		case "refreshChips":
-			if(Application.loadedLevelName == "SpecialRoulette12Timer")
+			if(Application.loadedLevelName == loadLevelLabel)
 			{
 				// A refresh at the end of betting, or during a spin after "MR", replaces the
 				// balance that is applied when the wheel stops. During betting the amount is added
@@ -1595,11 +1595,11 @@ public class Roulette12TimerGameLogic : Roulette12TimerGameManager {
 	public override void CheckIfWheelHasStop()
 	{	
 		numWheelStopMoving++;
-		int i =0;
+		int target =0;
 		
 		
 		// checking if all the wheels stopped.
-		if(numWheelStopMoving >= i)
+		if(numWheelStopMoving >= target)
 		{
 			if(bIsSpRoulette12)
 			{

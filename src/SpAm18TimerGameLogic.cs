@@ -1625,10 +1625,10 @@ public class SpAm18TimerGameLogic : SpAm18TimerGameManager
                 GetComponent<SpAm18TimerCloseCam>().SetCamPosition();
             }
             numWheelStopMoving = 0;
-            // The win is rounded to 2 decimals for display and history. For example, "12.345" is
+            // The win is rounded to 2 decimals for display and history. For example, "12.346" is
             // stored as "12.35".
             double win = double.Parse(winAmt);
-            winAmt = string.Concat(Math.Round(win, 2) ,"");
+            winAmt = Math.Round(win, 2) + "";
             m_sWon = winAmt;
             if(!m_sHandID.Equals("0")){
                 winLabel.text = string.Empty + winAmt;

@@ -551,11 +551,9 @@ public class SpAmGameLogicMiniTimer : SpAmGameManagerMiniTimer
     {
         if (clockRunning && networkManager.waitFlag)
         {
-            int f0 = correction + (int)(NetworkManager.st.ElapsedMilliseconds / 1000);
-            networkManager.setMiniTimerValue(f0);
+            networkManager.setMiniTimerValue(correction + (int)(NetworkManager.st.ElapsedMilliseconds / 1000));
 
-            int o = correction + (int)(NetworkManager.st.ElapsedMilliseconds / 1000);
-            tot = o + networkManager.getTimeValue;
+            tot = correction + (int)(NetworkManager.st.ElapsedMilliseconds / 1000) + networkManager.getTimeValue;
             checkNetWork();
             if (baseWheel.getFinalRotationFlag())
             {

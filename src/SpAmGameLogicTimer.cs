@@ -1375,11 +1375,11 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 			pr.AddFirst (results.previewsResult);
 			previousResultsLabel.text = "";
 			int count = 0;
-			foreach (string var in pr)
+			foreach (string s in pr)
 			{
 				if (count < 6)
 				{
-					previousResultsLabel.text += var;
+					previousResultsLabel.text += s;
 				}
 				count++;
 			}
@@ -1621,10 +1621,10 @@ public class SpAmGameLogicTimer : SpAmGameManagerTimer
 			sz = allBets.Size () - 1;
 		}
 			
-		foreach (betInfo var in allBetsInfo)
+		foreach (betInfo bet in allBetsInfo)
 		{
-			Destroy (var.chipsPlaced.gameObject);
-			var.betCollider.enabled = true;
+			Destroy (bet.chipsPlaced.gameObject);
+			bet.betCollider.enabled = true;
 		}
 
 		allBetsInfo.Clear ();
